@@ -1,7 +1,6 @@
 using JALDANIA.Mobile.Data.Domain;
 using JALDANIA.Mobile.Data.Domain.Collection;
 using JALDANIA.Mobile.Core.DataAccessLayer;
-using JALDANIA.Mobile.Data.Domain.IO;
 
 namespace JALDANIA.Mobile.Core
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using JALDANIA.Mobile.Data.Domain.Collection;
 using JALDANIA.Mobile.Data.Domain;
-using JALDANIA.Mobile.Data.Consumer.Webservice;
-using JALDANIA.Mobile.Data.Domain.IO;
 using JALDANIA.Mobile.Core.DataAccessLayer;
 using JALDANIA.Mobile.Core.Context;
 using System.Linq;

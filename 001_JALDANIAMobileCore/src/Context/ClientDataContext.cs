@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using JALDANIA.Mobile.Core.Data;
 using JALDANIA.Mobile.Core.Helpers;
 using Newtonsoft.Json;
 
@@ -69,7 +68,7 @@ namespace JALDANIA.Mobile.Core.Context
             this.CurrentSearch = "";
 
 			this.SessionCriteria = SessionBreakdownCriteria.StartTime;
-			this.PresSessionCriteria = SessionBreakdownCriteria.Preconf;
+			this.PresSessionCriteria = SessionBreakdownCriteria.StartTime;
 			this.AbstractCriteria = AbstractBreakdownCriteria.Track;
 			this.ExhibitorCriteria = ExhibitorBreakdownCriteria.FirstLetter;
 			this.PeoplesCriteria = PeoplesBreakdownCriteria.SearchList;
