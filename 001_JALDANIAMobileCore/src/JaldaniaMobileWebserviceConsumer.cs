@@ -461,6 +461,25 @@ namespace JALDANIA.Mobile.Core
             }
         }
 
+        public IEnumerable<Satellite> consumeSatellite()
+        {
+            try
+            {
+                HttpWebRequest request = WebRequest.Create(Constants.SatelliteDataUrl) as HttpWebRequest;
+                request.Method = "GET";
+
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+                {
+                    StreamReader reader = new StreamReader(response.GetResponseStream());
+                    return JsonConvert.DeserializeObject<IEnumerable<Satellite>>(reader.ReadToEnd());
+                }
+            }
+            catch (Exception e)
+            {
+                throw new WebServiceNotWorkingException("webservice not working", e);
+            }
+        }
+
         //rest/post
         public List<int> invokeBookmark(string username)
         {

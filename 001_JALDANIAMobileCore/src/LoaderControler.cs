@@ -259,6 +259,21 @@ namespace JALDANIA.Mobile.Core
             }
         }
 
+        public void LoadSatellite()
+        {
+            lock (locker)
+            {
+                try
+                {
+                    ClientDataContext.Instance.Satellites = new List<ClientSatellite>(this.dtMgr.GetAllSatellite());
+                }
+                catch (Exception e)
+                {
+                    throw new UncompleteLoadException("charging exception", e);
+                }
+            }
+        }
+
         public void LoadGVExhibitor()
         {
             lock (locker)

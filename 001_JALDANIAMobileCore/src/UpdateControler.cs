@@ -350,6 +350,27 @@ namespace JALDANIA.Mobile.Core
 
         #endregion
 
+        #region Satellite
+
+        public void UpdateSatellite()
+        {
+            try
+            {
+                IEnumerable<Satellite> satellites = wsConsumer.consumeSatellite();
+                lock (locker)
+                {
+                    MountSatelliteData(satellites);
+                }
+            }
+            catch (WebServiceNotWorkingException)
+            {
+                if (ClientDataContext.Instance.Satellites == null)
+                    ClientDataContext.Instance.Satellites = new List<ClientSatellite>(dtMgr.GetAllSatellite());
+            }
+        }
+
+        #endregion
+
         #region Roadmap
 
         public void UpdateRoadmap(System.IO.Stream stream)

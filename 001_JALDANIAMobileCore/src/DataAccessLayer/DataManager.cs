@@ -155,6 +155,7 @@ namespace JALDANIA.Mobile.Core.DataAccessLayer
         public void DeleteAllFloorPlan() { DeleteAll<ClientFloorPlan>(); }
         public void SaveFloorPlans(IEnumerable<ClientFloorPlan> items) { SaveAll(items); }
 
+        public IEnumerable<ClientSatellite> GetAllSatellite() { return GetAll<ClientSatellite>(); }
         public void DeleteAllSatellite() { DeleteAll<ClientSatellite>(); }
         public void SaveSatellite(IEnumerable<ClientSatellite> items) { SaveAll(items); }
 
