@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using JALDANIA.Mobile.Core;
 using JALDANIA.Mobile.Core.Context;
+using JALDANIA.Mobile.Core.Helpers;
 using Java.Lang;
 using System.Linq;
 using JALDANIA.Mobile.Data.Domain;

@@ -10,6 +10,7 @@ using JALDANIA.Mobile.Core;
 namespace JALDANIA.Mobile.Droid
 {
 	[BroadcastReceiver]
+	[IntentFilter(new[] { "android.net.conn.CONNECTIVITY_CHANGE" })]
 	public class AzureMobileBroadcastReceiver : BroadcastReceiver
 	{
 		public override void OnReceive(Context context, Intent intent)

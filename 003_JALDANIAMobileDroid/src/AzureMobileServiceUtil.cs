@@ -41,9 +41,9 @@ namespace JALDANIA.Mobile.Droid
 				File.Create(localDbPath).Dispose();
 			}
 			var store = new MobileServiceSQLiteStore(localDbPath);
-			// Tables must be defined before InitializeAsync; Bookmark is the only table this store
+			// Tables must be defined before InitializeAsync; Bookmarks is the only table this store
 			// holds.
-			store.DefineTable<Bookmark>();
+			store.DefineTable<Bookmarks>();
 
 			await MobileService.SyncContext.InitializeAsync(store, new SyncHandler());
 		}
@@ -62,10 +62,10 @@ namespace JALDANIA.Mobile.Droid
 					var userId = UpdateControler.GetProfileId();
 					if (userId > 0)
 					{
-						IMobileServiceSyncTable<Bookmark> bookmarkTable = AzureMobileServiceUtil.Instance.MobileService.GetSyncTable<Bookmark>();
+						IMobileServiceSyncTable<Bookmarks> bookmarkTable = AzureMobileServiceUtil.Instance.MobileService.GetSyncTable<Bookmarks>();
 						// Null query id means a full pull, not incremental. The filter limits it
 						// to this user's bookmarks.
-						await bookmarkTable.PullAsync(null, bookmarkTable.Where((Bookmark u) => u.UserId == userId));
+						await bookmarkTable.PullAsync(null, bookmarkTable.Where((Bookmarks u) => u.UserId == userId));
 					}
 				}
 			}
@@ -101,8 +101,8 @@ namespace JALDANIA.Mobile.Droid
 					var userId = UpdateControler.GetProfileId();
 					if (userId > 0)
 					{
-						IMobileServiceSyncTable<Bookmark> bookmarktable = AzureMobileServiceUtil.Instance.MobileService.GetSyncTable<Bookmark>();
-						await bookmarktable.PullAsync(null, bookmarktable.Where((Bookmark u) => u.UserId == userId));
+						IMobileServiceSyncTable<Bookmarks> bookmarktable = AzureMobileServiceUtil.Instance.MobileService.GetSyncTable<Bookmarks>();
+						await bookmarktable.PullAsync(null, bookmarktable.Where((Bookmarks u) => u.UserId == userId));
 					}
 				}
 			}

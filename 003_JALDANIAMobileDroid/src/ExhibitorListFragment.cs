@@ -9,10 +9,8 @@ using Android.Widget;
 using JALDANIA.Mobile.Core;
 using Android.Graphics;
 using Google.Analytics.Tracking;
-using JALDANIA.Mobile.Domain;
 using JALDANIA.Mobile.Data.Domain;
 using JALDANIA.Mobile.Core.Context;
-using JALDANIA.Mobile.Core.Manager;
             
 namespace JALDANIA.Mobile.Droid
 {

@@ -74,7 +74,7 @@ namespace JALDANIA.Mobile.Droid
 
                 // The floor-plan bitmap is loaded in the background with the exhibitor's
                 // coordinates, given Y before X.
-                BitmapPlanWorkerTask task = new BitmapPlanWorkerTask(view, this, exhibitor.CoordY, exhibitor.CoordX, FloorPlanType.Exhibitor);
+                BitmapPlanWorkerTask task = new BitmapPlanWorkerTask(view, this, exhibitor.CoordY, exhibitor.CoordX, FloorPlanType.EXHIBITION);
                 task.Execute();
 
 

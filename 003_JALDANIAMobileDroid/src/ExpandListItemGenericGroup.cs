@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using JALDANIA.Mobile.Core;
 using JALDANIA.Mobile.Data.Domain;
-using JALDANIA.Mobile.Core.Requests;
 using Java.Lang;
 
 namespace JALDANIA.Mobile.Droid

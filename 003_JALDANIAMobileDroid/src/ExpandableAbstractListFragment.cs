@@ -7,13 +7,15 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using JALDANIA.Mobile.Core;
+using JALDANIA.Mobile.Core.Context;
+using JALDANIA.Mobile.Core.Helpers;
 using Android.Graphics;
 
 
 namespace JALDANIA.Mobile.Droid
 {
     /// <summary>
-    /// Fragment listing abstracts in expandable groups, by day at first; a child tap stores the
+    /// Fragment listing abstracts in expandable groups, by the context's criteria at first; a child tap stores the
     /// chosen abstract in abst and raises AbstractSelected.
     /// </summary>
     public class ExpandableAbstractListFragment : Fragment
@@ -53,8 +55,8 @@ namespace JALDANIA.Mobile.Droid
 
             SetHasOptionsMenu(true);
             AbstractBreakdownManager manager = new AbstractBreakdownManager();
-            // The list starts grouped by day; refreshAdapter swaps in another grouping later.
-            ListExpandableAbstractAdapter listAdapterAbst = new ListExpandableAbstractAdapter(base.Activity, manager.getGroupedAbstract(AbstractBreakdownCriteria.Day));
+            // The list starts grouped by the context's criteria; refreshAdapter swaps in another grouping later.
+            ListExpandableAbstractAdapter listAdapterAbst = new ListExpandableAbstractAdapter(base.Activity, manager.getGroupedAbstract(ClientDataContext.Instance.AbstractCriteria));
 
 
             headerView = inflater.Inflate(Resource.Layout.ListAdapterHeader, container, false);

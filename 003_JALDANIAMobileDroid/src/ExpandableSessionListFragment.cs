@@ -12,6 +12,7 @@ using Android.Runtime;
 
 using JALDANIA.Mobile.Core;
 using JALDANIA.Mobile.Core.Context;
+using JALDANIA.Mobile.Core.Helpers;
 using JALDANIA.Mobile.Data;
 using JALDANIA.Mobile.Data.Domain;
 
@@ -60,7 +61,7 @@ namespace JALDANIA.Mobile.Droid
 				this.SetHasOptionsMenu(true);
 				var sessionAdapter = 
 					new ListExpandableSessionAdapter(this.Activity, 
-					                                 breakdownMgr.getGroupedSession(SessionBreakdownCriteria.BySessionType, ClientDataContext.Instance.CurrentSelectSessionDateDay));
+					                                 breakdownMgr.getGroupedSession(SessionBreakdownCriteria.SessionType, ClientDataContext.Instance.CurrentSelectSessionDateDay));
 				list.SetAdapter (sessionAdapter);
 				list.TextFilterEnabled = true;
 			}

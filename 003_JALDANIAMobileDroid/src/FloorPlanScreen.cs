@@ -72,7 +72,7 @@ namespace JALDANIA.Mobile.Droid
         private void LoadSingleFloorPlan()
         {
             // The task takes y before x.
-            var task = new BitmapPlanWorkerTask(image, this, y, x, FloorPlanType.Plan);
+            var task = new BitmapPlanWorkerTask(image, this, y, x, FloorPlanType.ROOM);
 			task.Execute ();
 			
 
@@ -100,15 +100,15 @@ namespace JALDANIA.Mobile.Droid
                 {
                     image = new ZoomImageViewReload(this.BaseContext);
                 }
-                // Only a tab named "ROOM" loads Plan; every other tab name loads Plan1.
+                // Each tab loads the plan whose type its name spells (ROOM, EXHIBITION, GVEXHIBITION).
                 if (name.Equals("ROOM"))
                 {
-                    var task = new BitmapPlanWorkerTask(image, this, y, x, FloorPlanType.Plan);
+                    var task = new BitmapPlanWorkerTask(image, this, y, x, FloorPlanType.ROOM);
                     task.Execute();
                 }
                 else
                 {
-                    var task = new BitmapPlanWorkerTask(image, this, y, x, FloorPlanType.Plan1);
+                    var task = new BitmapPlanWorkerTask(image, this, y, x, (FloorPlanType)System.Enum.Parse(typeof(FloorPlanType), name));
                     task.Execute();
                 }
                 SetContentView(image);

@@ -12,6 +12,7 @@ using Android.Widget;
 
 using JALDANIA.Mobile.Core;
 using JALDANIA.Mobile.Core.Context;
+using JALDANIA.Mobile.Core.Helpers;
 using JALDANIA.Mobile.Data.Domain;
 
 using Google.Analytics.Tracking;
@@ -95,13 +96,13 @@ namespace JALDANIA.Mobile.Droid
 				switch(tab.Position)
 				{
 				case 0:
-					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.BySessionType;
+					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.StartTime;
 					break;
 				case 1:
-					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.ByTimeSlot;
+					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.SessionType;
 					break;
 				case 2:
-					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.ByRoom;
+					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.RoomId;
 					break;
 				}
 				this.TabSelected(this, EventArgs.Empty);
@@ -113,19 +114,19 @@ namespace JALDANIA.Mobile.Droid
 			/// </summary>
 			public void OnTabSelected (ActionBar.Tab tab, FragmentTransaction ft)
 			{
-				// Criteria follow tab position, not tab text: tab 0 is labelled "Time Slot" but
-				// selects BySessionType, and tab 1 labelled "Session Type" selects ByTimeSlot.
+				// Criteria follow tab position, not tab text: tab 0 "Time Slot" selects StartTime,
+				// tab 1 "Session Type" SessionType and tab 2 "Room Number" RoomId.
 				// Reordering tabs in InitActionBar changes which breakdown each one gives.
 				switch(tab.Position)
 				{
 				case 0:
-					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.BySessionType;
+					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.StartTime;
 					break;
 				case 1:
-					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.ByTimeSlot;
+					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.SessionType;
 					break;
 				case 2:
-					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.ByRoom;
+					ClientDataContext.Instance.SessionCriteria = SessionBreakdownCriteria.RoomId;
 					break;
 				}
 				this.TabSelected(this, EventArgs.Empty);

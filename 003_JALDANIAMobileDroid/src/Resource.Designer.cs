@@ -55,6 +55,42 @@ namespace JALDANIA.Mobile.Droid {
 			// aapt resource value: 0x7F04000B
 			public const int AnimSendMessageConfirmation = 2130968587;
 			
+			// aapt resource value: 0x7F04000C
+			public const int anim_fade_in = 2130968588;
+			
+			// aapt resource value: 0x7F04000D
+			public const int flashmsg = 2130968589;
+			
+			// aapt resource value: 0x7F04000E
+			public const int listview_item = 2130968590;
+			
+			// aapt resource value: 0x7F04000F
+			public const int listview_item_back = 2130968591;
+			
+			// aapt resource value: 0x7F040010
+			public const int push_left_in = 2130968592;
+			
+			// aapt resource value: 0x7F040011
+			public const int push_left_out = 2130968593;
+			
+			// aapt resource value: 0x7F040012
+			public const int push_right_in = 2130968594;
+			
+			// aapt resource value: 0x7F040013
+			public const int push_right_out = 2130968595;
+			
+			// aapt resource value: 0x7F040014
+			public const int slide_in_left = 2130968596;
+			
+			// aapt resource value: 0x7F040015
+			public const int slide_in_right = 2130968597;
+			
+			// aapt resource value: 0x7F040016
+			public const int slide_out_left = 2130968598;
+			
+			// aapt resource value: 0x7F040017
+			public const int slide_out_right = 2130968599;
+			
 			static Animation() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -547,6 +583,27 @@ namespace JALDANIA.Mobile.Droid {
 			
 			// aapt resource value: 0x7F02006E
 			public const int XmppMessageItemBackground = 2130837614;
+			
+			// aapt resource value: 0x7F020071
+			public const int action_search = 2130837617;
+			
+			// aapt resource value: 0x7F020072
+			public const int expand = 2130837618;
+			
+			// aapt resource value: 0x7F020073
+			public const int expanded = 2130837619;
+			
+			// aapt resource value: 0x7F020074
+			public const int ic_search = 2130837620;
+			
+			// aapt resource value: 0x7F020075
+			public const int ic_user = 2130837621;
+			
+			// aapt resource value: 0x7F020076
+			public const int icon = 2130837622;
+			
+			// aapt resource value: 0x7F020077
+			public const int icon_demo = 2130837623;
 			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1047,6 +1104,231 @@ namespace JALDANIA.Mobile.Droid {
 			// aapt resource value: 0x7F0B0032
 			public const int webViewGeneralInfo = 2131427378;
 			
+			// aapt resource value: 0x7F0B00A3
+			public const int Goleft = 2131427491;
+			
+			// aapt resource value: 0x7F0B00A4
+			public const int Goright = 2131427492;
+			
+			// aapt resource value: 0x7F0B00A5
+			public const int InfosList = 2131427493;
+			
+			// aapt resource value: 0x7F0B00A6
+			public const int ListLabImportantPassWord = 2131427494;
+			
+			// aapt resource value: 0x7F0B00A7
+			public const int PeopleChaired = 2131427495;
+			
+			// aapt resource value: 0x7F0B00A8
+			public const int PeoplePresented = 2131427496;
+			
+			// aapt resource value: 0x7F0B00A9
+			public const int Search = 2131427497;
+			
+			// aapt resource value: 0x7F0B00AA
+			public const int Text1 = 2131427498;
+			
+			// aapt resource value: 0x7F0B00AB
+			public const int Text2 = 2131427499;
+			
+			// aapt resource value: 0x7F0B00AC
+			public const int TxtPresenter = 2131427500;
+			
+			// aapt resource value: 0x7F0B00AD
+			public const int TxtScheduleTitle = 2131427501;
+			
+			// aapt resource value: 0x7F0B00AE
+			public const int TxtTime = 2131427502;
+			
+			// aapt resource value: 0x7F0B00AF
+			public const int abstDetailExpandableList = 2131427503;
+			
+			// aapt resource value: 0x7F0B00B0
+			public const int chat_SendButton = 2131427504;
+			
+			// aapt resource value: 0x7F0B00B1
+			public const int chat_Text = 2131427505;
+			
+			// aapt resource value: 0x7F0B00B2
+			public const int discussionWV = 2131427506;
+			
+			// aapt resource value: 0x7F0B00B3
+			public const int flFrame = 2131427507;
+			
+			// aapt resource value: 0x7F0B00B4
+			public const int flipper = 2131427508;
+			
+			// aapt resource value: 0x7F0B00B5
+			public const int fragmentProgrammeList = 2131427509;
+			
+			// aapt resource value: 0x7F0B00B6
+			public const int htab_tabs = 2131427510;
+			
+			// aapt resource value: 0x7F0B00B7
+			public const int indicatorExpand = 2131427511;
+			
+			// aapt resource value: 0x7F0B00B8
+			public const int itemChairedListView = 2131427512;
+			
+			// aapt resource value: 0x7F0B00B9
+			public const int itemListNews = 2131427513;
+			
+			// aapt resource value: 0x7F0B00BA
+			public const int itemPresentedListView = 2131427514;
+			
+			// aapt resource value: 0x7F0B00BB
+			public const int label = 2131427515;
+			
+			// aapt resource value: 0x7F0B00BC
+			public const int lblDateTimeL = 2131427516;
+			
+			// aapt resource value: 0x7F0B00BD
+			public const int lblDateTimeR = 2131427517;
+			
+			// aapt resource value: 0x7F0B00BE
+			public const int lblMsg = 2131427518;
+			
+			// aapt resource value: 0x7F0B00BF
+			public const int linear = 2131427519;
+			
+			// aapt resource value: 0x7F0B00C0
+			public const int linearExhibitorMapLayout = 2131427520;
+			
+			// aapt resource value: 0x7F0B00C1
+			public const int listDelegate = 2131427521;
+			
+			// aapt resource value: 0x7F0B00C2
+			public const int listExhibitor = 2131427522;
+			
+			// aapt resource value: 0x7F0B00C3
+			public const int listMsgs = 2131427523;
+			
+			// aapt resource value: 0x7F0B00C4
+			public const int logout_chat_action = 2131427524;
+			
+			// aapt resource value: 0x7F0B00C5
+			public const int lvExpandSession = 2131427525;
+			
+			// aapt resource value: 0x7F0B00C6
+			public const int mainLayoutR = 2131427526;
+			
+			// aapt resource value: 0x7F0B00C7
+			public const int newsCancel = 2131427527;
+			
+			// aapt resource value: 0x7F0B00C8
+			public const int newsItemDetail = 2131427528;
+			
+			// aapt resource value: 0x7F0B00C9
+			public const int newtorkingFragment = 2131427529;
+			
+			// aapt resource value: 0x7F0B00CA
+			public const int profileLeftButton = 2131427530;
+			
+			// aapt resource value: 0x7F0B00CB
+			public const int profileRightButton = 2131427531;
+			
+			// aapt resource value: 0x7F0B00CC
+			public const int searchButton = 2131427532;
+			
+			// aapt resource value: 0x7F0B00CD
+			public const int searchFragment = 2131427533;
+			
+			// aapt resource value: 0x7F0B00CE
+			public const int session_list = 2131427534;
+			
+			// aapt resource value: 0x7F0B00CF
+			public const int titleflipper = 2131427535;
+			
+			// aapt resource value: 0x7F0B00D0
+			public const int toolbar_default = 2131427536;
+			
+			// aapt resource value: 0x7F0B00D1
+			public const int txtBoothNumber = 2131427537;
+			
+			// aapt resource value: 0x7F0B00D2
+			public const int txtExhibitorName = 2131427538;
+			
+			// aapt resource value: 0x7F0B00D3
+			public const int txtSearchInput = 2131427539;
+			
+			// aapt resource value: 0x7F0B00D4
+			public const int txtTitle = 2131427540;
+			
+			// aapt resource value: 0x7F0B00D5
+			public const int txtUser = 2131427541;
+			
+			// aapt resource value: 0x7F0B00D6
+			public const int homeProgramme = 2131427542;
+			
+			// aapt resource value: 0x7F0B00D7
+			public const int homePreconference = 2131427543;
+			
+			// aapt resource value: 0x7F0B00D8
+			public const int homeAbstracts = 2131427544;
+			
+			// aapt resource value: 0x7F0B00D9
+			public const int homeExhibitors = 2131427545;
+			
+			// aapt resource value: 0x7F0B00DA
+			public const int homeSearch = 2131427546;
+			
+			// aapt resource value: 0x7F0B00DB
+			public const int homeRoadmaps = 2131427547;
+			
+			// aapt resource value: 0x7F0B00DC
+			public const int homeItinerary = 2131427548;
+			
+			// aapt resource value: 0x7F0B00DD
+			public const int homeFloorPlan = 2131427549;
+			
+			// aapt resource value: 0x7F0B00DE
+			public const int homeNews = 2131427550;
+			
+			// aapt resource value: 0x7F0B00DF
+			public const int homeMedia = 2131427551;
+			
+			// aapt resource value: 0x7F0B00E0
+			public const int homeInfo = 2131427552;
+			
+			// aapt resource value: 0x7F0B00E1
+			public const int homeVoting = 2131427553;
+			
+			// aapt resource value: 0x7F0B00E2
+			public const int homeChat = 2131427554;
+			
+			// aapt resource value: 0x7F0B00E3
+			public const int homeSatellites = 2131427555;
+			
+			// aapt resource value: 0x7F0B00E4
+			public const int homeContainer = 2131427556;
+			
+			// aapt resource value: 0x7F0B00E5
+			public const int sessionType = 2131427557;
+			
+			// aapt resource value: 0x7F0B00E6
+			public const int sessionDescription = 2131427558;
+			
+			// aapt resource value: 0x7F0B00E7
+			public const int sessionPresentations = 2131427559;
+			
+			// aapt resource value: 0x7F0B00E8
+			public const int abstractTrack = 2131427560;
+			
+			// aapt resource value: 0x7F0B00E9
+			public const int abstractCategory = 2131427561;
+			
+			// aapt resource value: 0x7F0B00EA
+			public const int abstractNumber = 2131427562;
+			
+			// aapt resource value: 0x7F0B00EB
+			public const int textGeneralInfo = 2131427563;
+			
+			// aapt resource value: 0x7F0B00EC
+			public const int satelliteName = 2131427564;
+			
+			// aapt resource value: 0x7F0B00ED
+			public const int satelliteSession = 2131427565;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1255,6 +1537,99 @@ namespace JALDANIA.Mobile.Droid {
 			// aapt resource value: 0x7F03003D
 			public const int XmppMessageListLayout = 2130903101;
 			
+			// aapt resource value: 0x7F03003E
+			public const int Chat_List_View = 2130903102;
+			
+			// aapt resource value: 0x7F03003F
+			public const int Chat_Messages_View = 2130903103;
+			
+			// aapt resource value: 0x7F030040
+			public const int Chat_Single_Row_Msg_L = 2130903104;
+			
+			// aapt resource value: 0x7F030041
+			public const int Chat_Single_Row_Msg_R = 2130903105;
+			
+			// aapt resource value: 0x7F030042
+			public const int ExhibitorList = 2130903106;
+			
+			// aapt resource value: 0x7F030043
+			public const int ExpandableAbstractList = 2130903107;
+			
+			// aapt resource value: 0x7F030044
+			public const int LinkPeopleDetails = 2130903108;
+			
+			// aapt resource value: 0x7F030045
+			public const int ListAdapterExhibitor = 2130903109;
+			
+			// aapt resource value: 0x7F030046
+			public const int ListAdapterHeader = 2130903110;
+			
+			// aapt resource value: 0x7F030047
+			public const int ListContact = 2130903111;
+			
+			// aapt resource value: 0x7F030048
+			public const int ListDateItem = 2130903112;
+			
+			// aapt resource value: 0x7F030049
+			public const int ListItemPresentation = 2130903113;
+			
+			// aapt resource value: 0x7F03004A
+			public const int ListItemPresentationBreak = 2130903114;
+			
+			// aapt resource value: 0x7F03004B
+			public const int ListItemSession = 2130903115;
+			
+			// aapt resource value: 0x7F03004C
+			public const int ListNewsItem = 2130903116;
+			
+			// aapt resource value: 0x7F03004D
+			public const int NewsFragment = 2130903117;
+			
+			// aapt resource value: 0x7F03004E
+			public const int NewsInfo = 2130903118;
+			
+			// aapt resource value: 0x7F03004F
+			public const int ProgrammeListScreen = 2130903119;
+			
+			// aapt resource value: 0x7F030050
+			public const int ProgrammeListScreen_Menu = 2130903120;
+			
+			// aapt resource value: 0x7F030051
+			public const int RoadmapList = 2130903121;
+			
+			// aapt resource value: 0x7F030052
+			public const int SearchList = 2130903122;
+			
+			// aapt resource value: 0x7F030053
+			public const int SessionExpandableListViewItem = 2130903123;
+			
+			// aapt resource value: 0x7F030054
+			public const int Splash = 2130903124;
+			
+			// aapt resource value: 0x7F030055
+			public const int exhibitorDetail = 2130903125;
+			
+			// aapt resource value: 0x7F030056
+			public const int expandable_list_agenda_item = 2130903126;
+			
+			// aapt resource value: 0x7F030057
+			public const int list_item_with_subtitle = 2130903127;
+			
+			// aapt resource value: 0x7F030058
+			public const int preconference_list = 2130903128;
+			
+			// aapt resource value: 0x7F030059
+			public const int toolbarandlist = 2130903129;
+			
+			// aapt resource value: 0x7F03005A
+			public const int voting = 2130903130;
+			
+			// aapt resource value: 0x7F03005B
+			public const int HomeScreen = 2130903131;
+			
+			// aapt resource value: 0x7F03005C
+			public const int AbstractDetail = 2130903132;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1287,6 +1662,15 @@ namespace JALDANIA.Mobile.Droid {
 			
 			// aapt resource value: 0x7F0A0007
 			public const int SessionDetailScreenActionItems = 2131361799;
+			
+			// aapt resource value: 0x7F0A0008
+			public const int chat_list_options_menu = 2131361800;
+			
+			// aapt resource value: 0x7F0A0009
+			public const int search_menu = 2131361801;
+			
+			// aapt resource value: 0x7F0A000A
+			public const int search_menu_nofacetlist = 2131361802;
 			
 			static Menu() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -20,7 +20,7 @@ namespace JALDANIA.Mobile.Droid
 		/// Downloads run on a new thread; the first exception stops the remaining plans and is only
 		/// reported to analytics.
 		/// </summary>
-		public static void Save(IList<ClientFloorPLan> clientFloorPLans, string path, string path2)			
+		public static void Save(IList<ClientFloorPlan> clientFloorPLans, string path, string path2)			
 		{
 			(new Thread (new ThreadStart (() => {
 				try{
@@ -32,7 +32,7 @@ namespace JALDANIA.Mobile.Droid
 						if (!IsInsideFolder(path, filePath))
 							continue;
 
-						var url = new URL(plan.FilePath);
+						var url = new URL(plan.ImageName);
 						Stream stream = url.OpenStream();
 						
 						// FileMode.Create overwrites an existing image with the same name.

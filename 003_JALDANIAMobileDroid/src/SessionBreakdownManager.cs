@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Java.Lang;
 using JALDANIA.Mobile.Core.Context;
 using JALDANIA.Mobile.Core;
+using JALDANIA.Mobile.Core.Helpers;
 using JALDANIA.Mobile.Data.Domain;
 using System.Linq;
 

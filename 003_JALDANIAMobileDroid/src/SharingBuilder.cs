@@ -64,7 +64,7 @@ namespace JALDANIA.Mobile.Droid
             return Android.Text.Html.FromHtml(text);
         }
 
-        public Java.Lang.ICharSequence formatMyItinerary(IList<Bookmark> books)
+        public Java.Lang.ICharSequence formatMyItinerary(IList<Bookmarks> books)
         {
             string text = "I would like to share my itinerary for Harbor Summit";
             IList<ClientAbstract> abstracts = new List<ClientAbstract>();
@@ -75,7 +75,7 @@ namespace JALDANIA.Mobile.Droid
 
             // A bookmark with AbstractId 0 is a session bookmark; any other value is an abstract
             // bookmark, and its SessionId is not used.
-            foreach (Bookmark b in books)
+            foreach (Bookmarks b in books)
             {
                 if (b.AbstractId == 0)
                 {

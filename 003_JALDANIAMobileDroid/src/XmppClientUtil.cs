@@ -20,7 +20,6 @@ using JALDANIA.Mobile.Core;
 using JALDANIA.Mobile.Core.Context;
 using System.Text;
 using Android.OS;
-using JALDANIA.Mobile.Net.RestApi;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 

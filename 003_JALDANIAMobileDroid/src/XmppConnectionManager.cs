@@ -9,6 +9,7 @@ using Android.Widget;
 namespace JALDANIA.Mobile.Droid
 {
 	[BroadcastReceiver]
+	[IntentFilter(new[] { "android.net.conn.CONNECTIVITY_CHANGE" })]
 	public class XmppConnectionManager : BroadcastReceiver
 	{
 		public override void OnReceive(Context context, Intent intent)

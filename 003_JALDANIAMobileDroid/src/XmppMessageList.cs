@@ -177,7 +177,7 @@ namespace JALDANIA.Mobile.Droid
 					// Saved locally before sending, so an offline message still appears as
 					// Pending.
 					ChatManager.Instance.MessageUpdate (msgToSend);
-					ConnectivityManager cm = (ConnectivityManager)GetSystemService (Service.ConnectivityService);
+					ConnectivityManager cm = (ConnectivityManager)GetSystemService (Context.ConnectivityService);
 
 					bool isOnline = cm.ActiveNetworkInfo != null && cm.ActiveNetworkInfo.IsAvailable && cm.ActiveNetworkInfo.IsConnected;
 

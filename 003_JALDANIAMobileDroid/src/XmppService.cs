@@ -40,7 +40,7 @@ namespace JALDANIA.Mobile.Droid
 	/// reconnect.
 	/// </summary>
 	[Service]
-	public class XmppService : Service
+	public class XmppService : Android.App.Service
 	{
 
 		XmppServiceBinder _binder;
@@ -108,7 +108,7 @@ namespace JALDANIA.Mobile.Droid
 		/// </summary>
 		void TryResetXmppClient ()
 		{
-			ConnectivityManager cm = (ConnectivityManager)GetSystemService (Service.ConnectivityService);
+			ConnectivityManager cm = (ConnectivityManager)GetSystemService (Context.ConnectivityService);
 
 			// Offline or unknown network skips the reconnect entirely until the next timer tick or
 			// start command.

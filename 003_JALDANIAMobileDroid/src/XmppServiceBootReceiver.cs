@@ -9,6 +9,7 @@ using JALDANIA.Mobile.Core;
 namespace JALDANIA.Mobile.Droid
 {
 	[BroadcastReceiver]
+	[IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
 	public class XmppServiceBootReceiver : BroadcastReceiver
 	{
 		public override void OnReceive (Context context, Intent intent)

@@ -53,8 +53,8 @@ namespace JALDANIA.Tests
             string home = Path.Combine(Path.GetTempPath(), "jaldania-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
-            // The app's private folder exists on a device from the start.
-            Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
+            // The app's private folder (SpecialFolder.Personal) is $HOME, as the host makes it.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
             DataDir = Path.Combine(home, "service-data");
             Directory.CreateDirectory(DataDir);
             foreach (string f in Directory.GetFiles(Path.Combine(RepoRoot, "stubs", "ConferenceService", "data")))

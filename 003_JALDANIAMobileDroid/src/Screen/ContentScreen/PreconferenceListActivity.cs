@@ -13,12 +13,13 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using JALDANIA.Mobile.Core.Context;
+using JALDANIA.Mobile.Core.Helpers;
 using JALDANIA.Mobile.Droid.Util;
 
 namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 {
 	/// <summary>
-	/// Lists preconference sessions for one of two days, grouped either plainly or by room, with
+	/// Lists preconference sessions for one of two days, grouped by start time or by room, with
 	/// arrows and swipes to switch day.
 	/// </summary>
 	[Activity(Label = "PreconferenceListActivity")]
@@ -98,7 +99,7 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 		}
 
 		/// <summary>
-		/// Tab order matters: position 0 maps to no grouping and position 1 to grouping by room in
+		/// Tab order matters: position 0 maps to grouping by start time and position 1 by room in
 		/// OnTabListern.
 		/// </summary>
 		private void InitActionBar()
@@ -247,11 +248,11 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 			switch (tab.Position)
 			{
 				case 0:
-					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.None;
+					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.StartTime;
 
 					break;
 				case 1:
-					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.Room;
+					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.RoomId;
 
 					break;
 			}
@@ -264,11 +265,11 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 			switch (tab.Position)
 			{
 				case 0:
-					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.None;
+					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.StartTime;
 
 					break;
 				case 1:
-					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.Room;
+					ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.RoomId;
 
 					break;
 			}
