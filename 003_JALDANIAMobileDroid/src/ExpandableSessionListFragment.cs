@@ -46,7 +46,7 @@ namespace JALDANIA.Mobile.Droid
 				
 		/// <summary>
 		/// The adapter chosen depends on the hosting activity: the programme screen opens grouped
-		/// by session type with search enabled, the itinerary screen groups by itinerary. Any other
+		/// as its selected tab says with search enabled, the itinerary screen groups by itinerary. Any other
 		/// host gets no adapter, and the ChildClick handler is still attached.
 		/// </summary>
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)		
@@ -61,7 +61,7 @@ namespace JALDANIA.Mobile.Droid
 				this.SetHasOptionsMenu(true);
 				var sessionAdapter = 
 					new ListExpandableSessionAdapter(this.Activity, 
-					                                 breakdownMgr.getGroupedSession(SessionBreakdownCriteria.SessionType, ClientDataContext.Instance.CurrentSelectSessionDateDay));
+					                                 breakdownMgr.getGroupedSession(ClientDataContext.Instance.SessionCriteria, ClientDataContext.Instance.CurrentSelectSessionDateDay));
 				list.SetAdapter (sessionAdapter);
 				list.TextFilterEnabled = true;
 			}

@@ -215,25 +215,14 @@ namespace JALDANIA.Mobile.Droid
 			ImageButton iButton = this.FindViewById<ImageButton>(Resource.Id.Goright);
 			RunAlphaAnimation(iButton);		
 
-			// Day values run 19 to 22 in a ring: next from 22 wraps to 19. Any other value is left
-			// unchanged, yet the flipper still advances and the list refreshes for that same day.
-			if (ClientDataContext.Instance.CurrentSelectSessionDateDay == 19)
+			// Day values run FirstDay to LastDay in a ring: next from LastDay wraps to FirstDay.
+			if (ClientDataContext.Instance.CurrentSelectSessionDateDay >= ClientDataContext.Instance.LastDay)
 			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 20;
+				ClientDataContext.Instance.CurrentSelectSessionDateDay = ClientDataContext.Instance.FirstDay;
 			}
-			else if (ClientDataContext.Instance.CurrentSelectSessionDateDay == 20)
+			else
 			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 21;
-			}
-			
-			else if ( ClientDataContext.Instance.CurrentSelectSessionDateDay == 21)
-			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 22;
-			}
-			
-			else if (ClientDataContext.Instance.CurrentSelectSessionDateDay == 22)
-			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 19;
+				ClientDataContext.Instance.CurrentSelectSessionDateDay++;
 			}
 			
 			// The flipper only animates the change and is not tied to the day value, so it and the
@@ -255,25 +244,14 @@ namespace JALDANIA.Mobile.Droid
 			ImageButton iButton1 = this.FindViewById<ImageButton>(Resource.Id.Goleft);
 			RunAlphaAnimation(iButton1);	
 			
-			// Mirror of the forward ring: previous from 19 wraps to 22, and a day outside 19..22
-			// is left unchanged.
-			if (ClientDataContext.Instance.CurrentSelectSessionDateDay == 19)
+			// Mirror of the forward ring: previous from FirstDay wraps to LastDay.
+			if (ClientDataContext.Instance.CurrentSelectSessionDateDay <= ClientDataContext.Instance.FirstDay)
 			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 22;
+				ClientDataContext.Instance.CurrentSelectSessionDateDay = ClientDataContext.Instance.LastDay;
 			}
-			else if (ClientDataContext.Instance.CurrentSelectSessionDateDay == 20)
+			else
 			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 19;
-			}
-			
-			else if ( ClientDataContext.Instance.CurrentSelectSessionDateDay == 21)
-			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 20;
-			}
-			
-			else if (ClientDataContext.Instance.CurrentSelectSessionDateDay == 22)
-			{
-				ClientDataContext.Instance.CurrentSelectSessionDateDay = 21;
+				ClientDataContext.Instance.CurrentSelectSessionDateDay--;
 			}
 			
 			ViewFlipper viewFlipper1 = this.FindViewById<ViewFlipper>(Resource.Id.flipper);

@@ -17,7 +17,7 @@ namespace JALDANIA.Mobile.Droid
 
 		/// <summary>
 		/// Returns null for Track and for any unlisted criteria, so callers must handle a null
-		/// list.
+		/// list. ByItinerary ignores the day: every bookmarked session, one group per date.
 		/// </summary>
 		public IList<ExpandListItemSessionGroup> getGroupedSession(SessionBreakdownCriteria criteria,int currentSelectedDay){
 			switch (criteria) {
@@ -29,6 +29,8 @@ namespace JALDANIA.Mobile.Droid
 				return getGroupedSessionByRoomNumber(currentSelectedDay);
 			case SessionBreakdownCriteria.StartTime:
 				return getGroupedSessionByStartTime(currentSelectedDay);
+			case SessionBreakdownCriteria.ByItinerary:
+				return getGroupedSessionByItinerary();
 			default:
 				break;
 			}
@@ -81,6 +83,12 @@ namespace JALDANIA.Mobile.Droid
 				temp.Add( new ExpandListItemSessionGroup (((Room)ClientDataContext.Instance.getRoomById(result.Key)).Name, result.ToList().OrderBy(s=>s.session.GetStartTime().TimeOfDay).ToList()));
 			}
 			return temp.OrderBy (g => g.name).ToList ();
+		}
+		private IList<ExpandListItemSessionGroup> getGroupedSessionByItinerary(){
+			var ids = UpdateManager.GetAllBookmark().Where(b=>b.BookmarkType==(int)BookmarkType.Session).Select(b=>b.BookmarkId).ToList();
+			// getSessionByIds orders by date then start time, so the groups come in date order.
+			return ClientDataContext.Instance.getSessionByIds(ids).GroupBy(s=>s.GetDate().Date)
+				.Select(g=>new ExpandListItemSessionGroup(g.Key.ToString("dddd d MMMM yyyy"), g.ToList())).ToList();
 		}
 		private IList<ExpandListItemSessionGroup> getGroupedSessionByStartTime(int selectedDay){
 			IList <ExpandListItemSessionChild> list = new List<ExpandListItemSessionChild>();	

@@ -36,9 +36,10 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 
 			RequestWindowFeature(WindowFeatures.ActionBar);
 
-			// Every fresh start begins on the first preconference day, overwriting the day stored
-			// in the shared context.
+			// Every fresh start begins on the first preconference day and the first tab's grouping,
+			// overwriting the day and criteria stored in the shared context.
 			ClientDataContext.Instance.CurrentSelectPreSessionDateDay = ClientDataContext.Instance.PreFirstDay;
+			ClientDataContext.Instance.PresSessionCriteria = SessionBreakdownCriteria.StartTime;
 
 			Analytics.DefaultTracker.SetScreenName("Preconference List");
 			Analytics.DefaultTracker.Send(new HitBuilders.ScreenViewBuilder().Build());
@@ -67,6 +68,7 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 
 			rightButton.Click += (sender, args) => OnDayChangedNext();
 			leftButton.Click += (sender, args) => OnDayChangedPrevious();
+			RefreshSessionList(ClientDataContext.Instance.CurrentSelectPreSessionDateDay);
 		}
 
 		public override void OnConfigurationChanged(Configuration newConfig)
@@ -141,12 +143,11 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 			var button = FindViewById<ImageButton>(Resource.Id.profileRightButton);
 			RunAlphaAnimation(button);
 
-			// With only days 21 and 22, next and previous both just toggle between them; any other
-			// stored value stays unchanged while the flipper still moves.
-			if (ClientDataContext.Instance.CurrentSelectPreSessionDateDay == 22)
-				ClientDataContext.Instance.CurrentSelectPreSessionDateDay = 21;
-			else if (ClientDataContext.Instance.CurrentSelectPreSessionDateDay == 21)
-				ClientDataContext.Instance.CurrentSelectPreSessionDateDay = 22;
+			// Days run PreFirstDay to PreLastDay in a ring: next from PreLastDay wraps to PreFirstDay.
+			if (ClientDataContext.Instance.CurrentSelectPreSessionDateDay >= ClientDataContext.Instance.PreLastDay)
+				ClientDataContext.Instance.CurrentSelectPreSessionDateDay = ClientDataContext.Instance.PreFirstDay;
+			else
+				ClientDataContext.Instance.CurrentSelectPreSessionDateDay++;
 
 			var simpleViewFlipper = FindViewById<ViewFlipper>(Resource.Id.titleflipper);
 			simpleViewFlipper.InAnimation = AnimationUtils.LoadAnimation(this, Resource.Animation.slide_in_right);
@@ -164,10 +165,10 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 			var button = FindViewById<ImageButton>(Resource.Id.profileLeftButton);
 			RunAlphaAnimation(button);
 
-			if (ClientDataContext.Instance.CurrentSelectPreSessionDateDay == 21)
-				ClientDataContext.Instance.CurrentSelectPreSessionDateDay = 22;
-			else if (ClientDataContext.Instance.CurrentSelectPreSessionDateDay == 22)
-				ClientDataContext.Instance.CurrentSelectPreSessionDateDay = 21;
+			if (ClientDataContext.Instance.CurrentSelectPreSessionDateDay <= ClientDataContext.Instance.PreFirstDay)
+				ClientDataContext.Instance.CurrentSelectPreSessionDateDay = ClientDataContext.Instance.PreLastDay;
+			else
+				ClientDataContext.Instance.CurrentSelectPreSessionDateDay--;
 
 			var simpleViewFlipper = FindViewById<ViewFlipper>(Resource.Id.titleflipper);
 			simpleViewFlipper.InAnimation = AnimationUtils.LoadAnimation(this, Resource.Animation.slide_in_left);
