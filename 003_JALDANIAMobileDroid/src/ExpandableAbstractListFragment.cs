@@ -157,17 +157,20 @@ namespace JALDANIA.Mobile.Droid
             {
                 if (!string.IsNullOrEmpty(e.NewText))
                 {
-                    (list.ExpandableListAdapter as ListExpandableAbstractAdapter).Filter.InvokeFilter(e.NewText);
-                    // NewText is never null inside this branch, so the expand loop always runs
-                    // here.
-                    if (e.NewText != null)
+                    // The groups are opened once the filter has published, so the count is the filtered one.
+                    (list.ExpandableListAdapter as ListExpandableAbstractAdapter).Filter.InvokeFilter(e.NewText, new FilterDone(() =>
                     {
-                        int count = (list.ExpandableListAdapter as ListExpandableAbstractAdapter).GroupCount;
-                        for (int position = 1; position <= count; position++)
+                        // NewText is never null inside this branch, so the expand loop always runs
+                        // here.
+                        if (e.NewText != null)
                         {
-                            list.ExpandGroup(position - 1);
+                            int count = (list.ExpandableListAdapter as ListExpandableAbstractAdapter).GroupCount;
+                            for (int position = 1; position <= count; position++)
+                            {
+                                list.ExpandGroup(position - 1);
+                            }
                         }
-                    }
+                    }));
                 }
                 else
                 {
@@ -210,6 +213,16 @@ namespace JALDANIA.Mobile.Droid
             {
                 return;
             }
+        }
+
+        /// <summary>
+        /// Runs an action when the filter has published its result.
+        /// </summary>
+        private class FilterDone : Java.Lang.Object, Filter.IFilterListener
+        {
+            private Action done;
+            public FilterDone(Action done) { this.done = done; }
+            public void OnFilterComplete(int count) { done(); }
         }
     }
 }

@@ -198,17 +198,18 @@ namespace Android.Widget
 		protected Filter() { }
 		protected abstract FilterResults PerformFiltering(ICharSequence constraint);
 		protected abstract void PublishResults(ICharSequence constraint, FilterResults results);
-		// As on Android: filtering runs on a worker thread, the results are published on the UI thread.
-		public void InvokeFilter(string constraint)
+		// As on Android: filtering runs on a worker thread, the results are published on the UI thread, then the listener is told.
+		public void InvokeFilter(string constraint, IFilterListener listener = null)
 		{
 			var c = constraint == null ? null : new Chars(constraint);
 			Host.Current.Background(() =>
 			{
 				FilterResults r;
 				lock (this) r = PerformFiltering(c);
-				Host.Current.Post(() => PublishResults(c, r));
+				Host.Current.Post(() => { PublishResults(c, r); listener?.OnFilterComplete(r?.Count ?? 0); });
 			});
 		}
+		public interface IFilterListener { void OnFilterComplete(int count); }
 		public class FilterResults : Java.Lang.Object
 		{
 			public int Count;
