@@ -53,6 +53,9 @@ namespace AndroidHost
 			ui = new Thread(Loop) { IsBackground = true, Name = "main" };
 			ui.Start();
 			Broadcast(new Intent("android.intent.action.BOOT_COMPLETED"));
+			// Firebase issues this run's token and tells the app's instance id service on a worker thread.
+			var iid = types.FirstOrDefault(t => !t.IsAbstract && Derives(t, "Firebase.Iid.FirebaseInstanceIdService"));
+			if (iid != null) Background(() => iid.GetMethod("OnTokenRefresh").Invoke(Invoke(() => GetService(iid)), null));
 			var main = types.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			if (main != null) Launch(new Intent(appContext, main), null, 0);
 			Settle();

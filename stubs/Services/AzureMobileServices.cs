@@ -36,7 +36,8 @@ namespace Microsoft.WindowsAzure.MobileServices
 
 		public IMobileServiceSyncTable<T> GetSyncTable<T>() => new MobileServiceSyncTable<T>(SyncContext);
 
-		internal static void Record(string call) { lock (Calls) Calls.Add(call); }
+		// Kept in Calls and written to the device log.
+		internal static void Record(string call) { lock (Calls) Calls.Add(call); Android.Util.Log.Debug("MobileServiceClient", call); }
 
 		internal static List<JObject> ServerTable(string name)
 		{
@@ -67,6 +68,14 @@ namespace Microsoft.WindowsAzure.MobileServices
 	{
 		public MobileServiceTableQuery(Expression<Func<T, bool>> predicate) { Predicate = predicate; }
 		public Expression<Func<T, bool>> Predicate { get; }
+		/// <summary>The predicate with the caller's captured values in place, e.g. "u => (u.UserId == 1001)".</summary>
+		public override string ToString() => new Captured().Visit(Predicate).ToString();
+
+		class Captured : ExpressionVisitor
+		{
+			protected override Expression VisitMember(MemberExpression m) => m.Expression is ConstantExpression c && m.Member is System.Reflection.FieldInfo f
+				? Expression.Constant(f.GetValue(c.Value), m.Type) : base.VisitMember(m);
+		}
 	}
 
 	public interface IMobileServiceSyncTable<T>
@@ -86,7 +95,7 @@ namespace Microsoft.WindowsAzure.MobileServices
 		public Task PullAsync(string queryId, MobileServiceTableQuery<T> query)
 		{
 			string table = typeof(T).Name;
-			MobileServiceClient.Record("PullAsync " + table + " queryId=" + (queryId ?? "null") + " " + query?.Predicate);
+			MobileServiceClient.Record("PullAsync " + table + " queryId=" + (queryId ?? "null") + " " + query);
 			MobileServiceSQLiteStore store = context.Store ?? throw new InvalidOperationException("SyncContext is not yet initialized.");
 			Func<T, bool> match = query?.Predicate.Compile() ?? (_ => true);
 			List<JObject> rows;

@@ -13,7 +13,7 @@ namespace Gcm.Client
 		public static void CheckManifest(Context context) { Record("CheckManifest"); }
 		public static void Register(Context context, params string[] senderIds) { Record("Register " + string.Join(",", senderIds)); }
 
-		static void Record(string call) { lock (Calls) Calls.Add(call); }
+		static void Record(string call) { lock (Calls) Calls.Add(call); Android.Util.Log.Debug("GcmClient", call); }
 	}
 
 	public class Resource
