@@ -103,14 +103,14 @@ namespace JALDANIA.Mobile.Droid
                                   Toast.MakeText(this, "Message successfuly post on your wall", ToastLength.Long).Show();
                                 });
                               }
+                              RunOnUiThread(Finish);
                             });
               }
               else
-                Alert("Failed to Log In", "Reason: " + error, false, (res) => { Finish(); });
+                RunOnUiThread(() => Alert("Failed to Log In", "Reason: " + error, false, (res) => { Finish(); }));
             });
 
-            // Finishes right after starting the requests, without waiting for them to complete.
-            Finish();
+            // Stays open until the requests answer: the alert of a failed log-in needs this screen.
             break;
           }
         case Result.Canceled:
