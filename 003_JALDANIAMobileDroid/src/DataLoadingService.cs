@@ -48,6 +48,7 @@ namespace JALDANIA.Mobile.Droid
                     updater.UpdateRoadmap();
                     updater.UpdateAbstracts();
                     updater.UpdateAffiliatedEvent();
+                    updater.UpdateSatellite();
                     UpdateControler.ValidateDataUpdating();
                 }
                 catch (Exception e)

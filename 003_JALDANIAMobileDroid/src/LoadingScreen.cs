@@ -126,6 +126,7 @@ namespace JALDANIA.Mobile.Droid
        
                 RunOnUiThread(() => { text.Text = "Charging 90%"; });
                controller.LoadGVExhibitor();
+               controller.LoadSatellite();
                
 
                 RunOnUiThread(() => { text.Text = "Charging 100%"; });
@@ -177,6 +178,7 @@ namespace JALDANIA.Mobile.Droid
 
                 RunOnUiThread(() => { text.Text = "Downloading Data 70% done"; });
                  updater.UpdateAffiliatedEvent();
+                 updater.UpdateSatellite();
 
                 RunOnUiThread(() => { text.Text = "Downloading Data 90% done"; });
                 // ValidateDataUpdating is called only after every update has returned, before

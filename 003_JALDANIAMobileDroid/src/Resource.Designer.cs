@@ -1630,6 +1630,9 @@ namespace JALDANIA.Mobile.Droid {
 			// aapt resource value: 0x7F03005C
 			public const int AbstractDetail = 2130903132;
 			
+			// aapt resource value: 0x7F03005D
+			public const int SatelliteFlipper = 2130903133;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -38,7 +38,8 @@ namespace JALDANIA.Mobile.Droid
             .Send(Google.Analytics.Tracking.MapBuilder.CreateAppView().Build());
 
 
-            // The flipper field is used here with no assignment in the shown code.
+            SetContentView(Resource.Layout.SatelliteFlipper);
+            this.flipper = FindViewById<AdapterViewFlipper>(Resource.Id.flipper);
             this.flipper.Adapter = new SatelliteAdapter(ClientDataContext.Instance.Satellites, this);
 
             GestureDetector gestureDetector = new GestureDetector(this, new SatelitteGestureDetectorListener(this));

@@ -351,9 +351,21 @@ namespace Android.Widget
 		internal override IAdapter RawAdapter => adapter;
 		public IAdapter Adapter { get => adapter; set { adapter = value; DisplayedChild = 0; Show(); } }
 		public int DisplayedChild { get; private set; }
-		public void SetFlipInterval(int milliseconds) { }
-		public void StartFlipping() { }
-		public void StopFlipping() { }
+		int interval = 10000;
+		System.Threading.Timer timer;
+		public void SetFlipInterval(int milliseconds) { interval = milliseconds; }
+		// Flipping shows the next item every interval while its activity is in front, until stopped.
+		public void StartFlipping()
+		{
+			var host = Host.Current; StopFlipping();
+			timer = new System.Threading.Timer(_ =>
+			{
+				var act = Context as Android.App.Activity;
+				if (act != null && act.destroyed) StopFlipping();
+				else if (act == null || act.resumed) try { host.Post(ShowNext); } catch (InvalidOperationException) { StopFlipping(); }
+			}, null, interval, interval);
+		}
+		public void StopFlipping() { timer?.Dispose(); timer = null; }
 		public void ShowNext() { if (adapter?.Count > 0) { DisplayedChild = (DisplayedChild + 1) % adapter.Count; Show(); } }
 		public void ShowPrevious() { if (adapter?.Count > 0) { DisplayedChild = (DisplayedChild + adapter.Count - 1) % adapter.Count; Show(); } }
 		void Show() { current = adapter?.Count > 0 ? adapter.GetView(DisplayedChild, current, this) : null; if (current != null) current.parent = this; }
