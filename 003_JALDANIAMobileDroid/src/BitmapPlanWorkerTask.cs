@@ -36,9 +36,8 @@ namespace JALDANIA.Mobile.Droid
                 {
                     ClientFloorPlan plan = ClientDataContext.Instance.getFloorPlanByType(type);
                     string file = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), plan.Name + ".png");
+                    // A missing image gives no bitmap: the view is emptied rather than left on another plan.
                     Bitmap bitmap = BitmapFactory.DecodeFile(file);
-                    if (bitmap == null)
-                        return;
                     activity.RunOnUiThread(() =>
                     {
                         view.SetPlan(plan.Name, bitmap);
@@ -48,7 +47,7 @@ namespace JALDANIA.Mobile.Droid
                 }
                 catch (Exception)
                 {
-                    // No plan of this type or no saved image: the view stays empty.
+                    // No plan of this type: the view stays as it is.
                 }
             })).Start();
         }

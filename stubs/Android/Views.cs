@@ -41,6 +41,8 @@ namespace Android.Views
 		internal virtual IEnumerable<View> Kids => Array.Empty<View>();
 		internal virtual IEnumerable<View> Shown => Kids;
 		internal virtual string ScreenText => null;
+		// A view of zero width shows nothing.
+		internal bool Drawn => Visibility == ViewStates.Visible && LayoutParameters?.Width != 0;
 		internal View Find(int id)
 		{
 			if (id != 0 && Id == id) return this;
@@ -60,7 +62,7 @@ namespace Android.Views
 		}
 		internal virtual void Dump(StringBuilder sb)
 		{
-			if (Visibility != ViewStates.Visible) return;
+			if (!Drawn) return;
 			var t = ScreenText;
 			if (Id != 0 || !string.IsNullOrEmpty(t) || ContentDescription != null)
 				sb.Append(Host.Current.IdName(Id) ?? "-").Append(t == null ? " [" + GetType().Name + "]" : ": " + t.Replace("\n", " / "))
@@ -69,7 +71,7 @@ namespace Android.Views
 		}
 		internal void Texts(List<string> list)
 		{
-			if (Visibility != ViewStates.Visible) return;
+			if (!Drawn) return;
 			var t = ScreenText;
 			if (!string.IsNullOrEmpty(t)) list.Add(t.Replace("\n", " / "));
 			foreach (var k in Shown) k?.Texts(list);
