@@ -266,8 +266,11 @@ namespace JALDANIA.Mobile.Core {
                     {
                         contacts.Remove(prevContact);
                         // Copying the database ID makes SaveContact update the existing row
-                        // instead of inserting a second one for the same JID.
+                        // instead of inserting a second one for the same JID. A roster item carries
+                        // no presence or activity, so those known so far are kept.
                         contact.ID = prevContact.ID;
+                        contact.OnlineStatus = contact.OnlineStatus ?? prevContact.OnlineStatus;
+                        contact.LastMessageActivity = contact.LastMessageActivity ?? prevContact.LastMessageActivity;
                     }
 
                     contacts.Add(contact);

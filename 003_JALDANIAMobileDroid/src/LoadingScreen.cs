@@ -32,6 +32,7 @@ namespace JALDANIA.Mobile.Droid
             if (!string.IsNullOrEmpty(username))
             { 
                 var xmppServiceIntent = new Intent(this, typeof(XmppService));
+                StartService(xmppServiceIntent);
             }
         }
 

@@ -285,6 +285,10 @@ namespace JALDANIA.Mobile.Droid
 			}
 		}
 
+		private void OnMessage(object sender, MessageEventArgs e) {
+			Instance.ReceiveMessage (e.Message, _context);
+		}
+
 		private void OnPresence(object sender, PresenceEventArgs e) {
 			Instance.ReceivePresence (e.Presence, _context);
 		}
@@ -357,6 +361,7 @@ namespace JALDANIA.Mobile.Droid
 			client.OnLogin += OnLogin;
 			client.OnBind += OnBind;
 			client.OnPresence += OnPresence;
+			client.OnMessage += OnMessage;
 
 		}
 
@@ -369,6 +374,7 @@ namespace JALDANIA.Mobile.Droid
 			client.OnLogin -= OnLogin;
 			client.OnBind -= OnBind;
 			client.OnPresence -= OnPresence;
+			client.OnMessage -= OnMessage;
 
 		}
 
@@ -461,11 +467,12 @@ namespace JALDANIA.Mobile.Droid
 			var msg=new JaldaniaMessage{ Date= message.Date, Body = message.Body};
 			m.Add(this.SerializeToXElement<JaldaniaMessage>(msg));
 			try {
-				// The returned id is what OnStanzaSent later looks up. If Send throws, IsOut and
-				// stanzaID stay as they were, yet the message is still passed to MessageUpdate.
-				var stanzaID = this.client.Send (m);
+				// The stanza id is what OnStanzaSent looks up; it is kept before sending, as the client
+				// may report the stanza sent before Send returns. If Send throws, IsOut stays as it
+				// was, yet the message is still passed to MessageUpdate.
+				message.stanzaID=m.Id;
+				this.client.Send (m);
 				message.IsOut=true;
-				message.stanzaID=stanzaID;
 
 			} catch (Exception) {
 			}

@@ -90,15 +90,8 @@ namespace JALDANIA.Mobile.Droid
 
 
 
-			// we only register messages if we have already get a username.
-			var xmppUsername = UpdateControler.GetXmppUsername ();
-			if (!String.IsNullOrEmpty (xmppUsername) && XmppClientUtil.Instance.client != null) {
-				// Removing first keeps the handler attached once, so repeated calls never deliver
-				// a message twice.
-				XmppClientUtil.Instance.client.OnMessage -= OnXmppMessage;
-				XmppClientUtil.Instance.client.OnMessage += OnXmppMessage;
-
-			} 
+			// Messages are received by XmppClientUtil, bound with the client's other events before it
+			// connects, so none that the server sends at sign-in is missed.
 				
 			base.OnCreate ();
 		}
@@ -122,15 +115,7 @@ namespace JALDANIA.Mobile.Droid
 
 				if (!String.IsNullOrEmpty (xmppUsername)) {
 
-					// After reconnecting the client may be a new object, so the handler is
-					// attached again below.
 					XmppClientUtil.Instance.TryReconnect (this);
-
-					if (XmppClientUtil.Instance.client != null) {
-
-						XmppClientUtil.Instance.client.OnMessage -= OnXmppMessage;
-						XmppClientUtil.Instance.client.OnMessage += OnXmppMessage;
-					}
 
 				}
 
@@ -149,15 +134,6 @@ namespace JALDANIA.Mobile.Droid
 
 
 
-		void OnXmppMessage (object sender, MessageEventArgs e)
-		{
-			System.Console.Out.WriteLine ("On Message Service  : " + e.Message.Body);
-			// The service passes itself as the context for handling the incoming message.
-			XmppClientUtil.Instance.ReceiveMessage (e.Message, this);
-
-
-
-		}
 
 	}
 
