@@ -36,6 +36,23 @@ namespace JALDANIA.Mobile.Core
 			return decodedString;
 		}
 
+		/// <summary>
+		/// Escapes each character of the table above, so DecodeXmppEncodedString reads the value back.
+		/// </summary>
+		public static string EncodeXmppString (string value)
+		{
+			System.Text.StringBuilder encoded = new System.Text.StringBuilder ();
+			foreach (char c in value) {
+				string sequence = c.ToString ();
+				foreach (DictionaryEntry entry in mapping) {
+					if ((entry.Value as string) == sequence)
+						sequence = entry.Key as string;
+				}
+				encoded.Append (sequence);
+			}
+			return encoded.ToString ();
+		}
+
 		public static string[] GetSplittedString (string value)
 		{
 			// A null separator splits on any whitespace, keeping empty entries between adjacent

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using Android.App;
 using Android.OS;
@@ -75,10 +74,7 @@ namespace JALDANIA.Mobile.Droid
 		{
 			string plain = string.Join (" ", new [] { profileId.ToString (), info.FirstName, info.LastName, info.City }
 				.Select (p => string.IsNullOrWhiteSpace (p) ? "-" : string.Join ("_", p.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries))));
-			StringBuilder escaped = new StringBuilder ();
-			foreach (char c in plain)
-				escaped.Append ("\"&'/:<>@\\ ".IndexOf (c) < 0 ? c.ToString () : "\\" + ((int)c).ToString ("x2"));
-			return escaped.ToString ();
+			return XmppEncodingUtils.EncodeXmppString (plain);
 		}
 	}
 }

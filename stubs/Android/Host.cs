@@ -183,24 +183,11 @@ namespace AndroidHost
 			var type = types.FirstOrDefault(t => !t.IsAbstract && Derives(t, "Firebase.Messaging.FirebaseMessagingService")) ?? throw new ArgumentException("no FirebaseMessagingService in the app");
 			var svc = Invoke(() => GetService(type));
 			var data = new Dictionary<string, string> { ["title"] = p[0].Trim(), ["msg"] = p.Length > 1 ? p[1].Trim() : "" };
-			var mt = type.GetMethod("OnMessageReceived").GetParameters()[0].ParameterType;
-			var ctor = mt.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).OrderByDescending(c => c.GetParameters().Length)
-				.First(c => c.GetParameters().All(x => x.ParameterType == typeof(string) || x.ParameterType.IsAssignableFrom(data.GetType())));
-			var msg = ctor.Invoke(ctor.GetParameters().Select(x => x.ParameterType == typeof(string) ? "host" : (object)data).ToArray());
-			Assign(msg, "From", "host"); Assign(msg, "Data", data);
+			var msg = Activator.CreateInstance(type.GetMethod("OnMessageReceived").GetParameters()[0].ParameterType);
+			msg.GetType().GetProperty("From").SetValue(msg, "host");
+			msg.GetType().GetProperty("Data").SetValue(msg, data);
 			// Firebase delivers messages on a worker thread.
 			Background(() => type.GetMethod("OnMessageReceived").Invoke(svc, new[] { msg }));
-		}
-
-		static void Assign(object o, string name, object v)
-		{
-			const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-			var p = o.GetType().GetProperty(name, all);
-			var cur = p?.GetValue(o);
-			if (cur == v || Equals(cur, v) || cur is IDictionary<string, string> cd && cd.ContainsKey("title")) return;
-			if (p?.SetMethod != null) { p.SetValue(o, v); return; }
-			if (cur is IDictionary<string, string> d) { foreach (var kv in (IDictionary<string, string>)v) d[kv.Key] = kv.Value; return; }
-			o.GetType().GetFields(all).FirstOrDefault(f => f.Name.Trim('_', '<').StartsWith(name, StringComparison.OrdinalIgnoreCase) && f.FieldType.IsInstanceOfType(v))?.SetValue(o, v);
 		}
 
 		static bool Derives(Type t, string fullName)

@@ -76,8 +76,8 @@ namespace JALDANIA.Tests
             if (service != null) return;
             string dll = Path.Combine(AppContext.BaseDirectory, "ConferenceService.dll");
             service = Process.Start(new ProcessStartInfo("dotnet", $"exec \"{dll}\" \"{DataDir}\" {Port}") { RedirectStandardOutput = true, RedirectStandardError = true });
-            service.OutputDataReceived += (s, e) => { };
             service.BeginOutputReadLine();
+            service.BeginErrorReadLine();
             for (int i = 0; i < 300; i++)
             {
                 try { using (new TcpClient("127.0.0.1", Port)) return; }
