@@ -3,6 +3,8 @@ using System;
 using AndroidHost;
 
 var host = new Host();
+// ANDROID_NETWORK=off starts the device with its network off; `net on` brings it back.
+host.Connected = Environment.GetEnvironmentVariable("ANDROID_NETWORK") != "off";
 host.Start(typeof(JALDANIA.Mobile.Droid.Resource).Assembly, AppContext.BaseDirectory);
 Console.Write(host.Screen());
 string line;
