@@ -21,6 +21,7 @@ namespace JALDANIA.Mobile.Core {
         /// Singleton
         /// </summary>
         private static ChatManager instance;
+        private static readonly Object instanceLock = new Object();
         private DataManager dataManager;
 
         private List<ClientContact> contacts;
@@ -94,7 +95,7 @@ namespace JALDANIA.Mobile.Core {
         {
             // Neither contact has activity, so they are ordered alphabetically by Name.
             if (contact1.LastMessageActivity == null && contact2.LastMessageActivity == null) {
-                return contact1.Name.CompareTo(contact2.Name);
+                return string.Compare(contact1.Name, contact2.Name);
             }
             else if (contact1.LastMessageActivity == null) {
                 // Contacts without any message activity go after those with some.
@@ -108,8 +109,11 @@ namespace JALDANIA.Mobile.Core {
                 if (contact1.LastMessageActivity > contact2.LastMessageActivity) {
                     return -1;
                 }
-                else {
+                else if (contact1.LastMessageActivity < contact2.LastMessageActivity) {
                     return 1;
+                }
+                else {
+                    return 0;
                 }
             }
         }
@@ -161,9 +165,8 @@ namespace JALDANIA.Mobile.Core {
 
                 else
                 {
-                    // A null OnlineStatus means offline. Two different non-null statuses are not
-                    // equal here, so they fall through and contact1 is placed first.
-                    if (contact1.OnlineStatus == contact2.OnlineStatus)
+                    // A null OnlineStatus means offline; any non-null status is online.
+                    if ((contact1.OnlineStatus == null) == (contact2.OnlineStatus == null))
                     {
                         return CompareContactsByLastActivityOrName(contact1, contact2);
                     }
@@ -181,9 +184,9 @@ namespace JALDANIA.Mobile.Core {
             catch (Exception)
             {
                 System.Console.Out.WriteLine("Error while sorting two contacts");
-                // Any exception while comparing, such as a null Name or JID, ends up here, and
-                // this pair is treated as contact1 first.
-                return -1;
+                // Any exception while comparing, such as a null JID, ends up here, and this pair
+                // is treated as equal.
+                return 0;
             }
 
            
@@ -371,9 +374,11 @@ namespace JALDANIA.Mobile.Core {
         {
             try
             {
-                // This reads the list without syncLock. Any failure yields an empty list rather
-                // than an exception.
-                return messages.Where(m => m.IsOut == false && m.IsReceivedMsg == false).ToList();
+                // Any failure yields an empty list rather than an exception.
+                lock (syncLock)
+                {
+                    return messages.Where(m => m.IsOut == false && m.IsReceivedMsg == false).ToList();
+                }
             }
             catch
             {
@@ -501,9 +506,9 @@ namespace JALDANIA.Mobile.Core {
         {
             try
             {
-                // TrimEnd strips every trailing ACK_SUFFIX, not just one: "abcR" gives "abc", and
-                // "abRR" gives "ab". A null ackID returns null through the ?. operator.
-                return ackID?.TrimEnd(ACK_SUFFIX);
+                // Only the one ACK_SUFFIX appended to the packet id is removed: "abcR" gives "abc",
+                // and "abRR" gives "abR". A null ackID returns null.
+                return ackID != null && ackID.EndsWith(ACK_SUFFIX) ? ackID.Substring(0, ackID.Length - 1) : ackID;
             }
             catch
             {
@@ -519,12 +524,15 @@ namespace JALDANIA.Mobile.Core {
             get
             {
                 // The manager, with its database load, is created lazily on the first Instance
-                // access.
-                if (instance == null)
+                // access, once even when two threads ask at the same time.
+                lock (instanceLock)
                 {
-                    instance = new ChatManager();
+                    if (instance == null)
+                    {
+                        instance = new ChatManager();
+                    }
+                    return instance;
                 }
-                return instance;
             }
         }
 

@@ -497,9 +497,11 @@ namespace JALDANIA.Mobile.Core
                 request.ContentType = "application/xml";
                 request.ContentLength = d_byte.Length;
 
-                Stream writer = request.GetRequestStream();
-                writer.Write(d_byte, 0, d_byte.Length);
-                writer.Close();
+                using (Stream writer = request.GetRequestStream())
+                {
+                    writer.Write(d_byte, 0, d_byte.Length);
+                    writer.Close();
+                }
 
 
                 using (response = request.GetResponse() as HttpWebResponse)

@@ -113,16 +113,19 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                // Offline fallback: the cached tables are loaded only when at least one list is
-                // still null. In that case all four lists are reloaded together, which also
-                // replaces any that were already set.
-                if (ClientDataContext.Instance.Sessions == null || ClientDataContext.Instance.SessionsTypes == null ||
-                    ClientDataContext.Instance.Presentations == null || ClientDataContext.Instance.Committees == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.Sessions = new List<ClientSession>(dtMgr.GetAllSessions());
-                    ClientDataContext.Instance.SessionsTypes = new List<ClientSessionType>(dtMgr.GetAllSessionType());
-                    ClientDataContext.Instance.Presentations = new List<ClientPresentation>(dtMgr.GetAllPresentation());
-                    ClientDataContext.Instance.Committees = new List<ClientCommittee>(dtMgr.GetAllCommittee());
+                    // Offline fallback: the cached tables are loaded only when at least one list is
+                    // still null. In that case all four lists are reloaded together, which also
+                    // replaces any that were already set.
+                    if (ClientDataContext.Instance.Sessions == null || ClientDataContext.Instance.SessionsTypes == null ||
+                        ClientDataContext.Instance.Presentations == null || ClientDataContext.Instance.Committees == null)
+                    {
+                        ClientDataContext.Instance.Sessions = new List<ClientSession>(dtMgr.GetAllSessions());
+                        ClientDataContext.Instance.SessionsTypes = new List<ClientSessionType>(dtMgr.GetAllSessionType());
+                        ClientDataContext.Instance.Presentations = new List<ClientPresentation>(dtMgr.GetAllPresentation());
+                        ClientDataContext.Instance.Committees = new List<ClientCommittee>(dtMgr.GetAllCommittee());
+                    }
                 }
             }
         }
@@ -158,7 +161,10 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                ClientDataContext.Instance.AffiliatedEvent = new List<ClientAffiliatedEvent>(dtMgr.GetAllEvents());
+                lock (locker)
+                {
+                    ClientDataContext.Instance.AffiliatedEvent = new List<ClientAffiliatedEvent>(dtMgr.GetAllEvents());
+                }
             }
         }
         #endregion
@@ -192,9 +198,12 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.Rooms == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.Rooms = new List<ClientRoom>(dtMgr.GetAllRooms());
+                    if (ClientDataContext.Instance.Rooms == null)
+                    {
+                        ClientDataContext.Instance.Rooms = new List<ClientRoom>(dtMgr.GetAllRooms());
+                    }
                 }
             }
         }
@@ -226,9 +235,12 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.Abstracts == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.Abstracts = new List<ClientAbstract>(dtMgr.GetAllAbstracts());
+                    if (ClientDataContext.Instance.Abstracts == null)
+                    {
+                        ClientDataContext.Instance.Abstracts = new List<ClientAbstract>(dtMgr.GetAllAbstracts());
+                    }
                 }
             }
         }
@@ -279,12 +291,15 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                // If either list is missing, both are reloaded from the cache to keep them
-                // consistent.
-                if (ClientDataContext.Instance.People == null || ClientDataContext.Instance.LinkedPeople == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.People = new List<ClientPeople>(dtMgr.GetAllPeople());
-                    ClientDataContext.Instance.LinkedPeople = new List<ClientLinkedPeople>(dtMgr.GetAllLinkedPeople());
+                    // If either list is missing, both are reloaded from the cache to keep them
+                    // consistent.
+                    if (ClientDataContext.Instance.People == null || ClientDataContext.Instance.LinkedPeople == null)
+                    {
+                        ClientDataContext.Instance.People = new List<ClientPeople>(dtMgr.GetAllPeople());
+                        ClientDataContext.Instance.LinkedPeople = new List<ClientLinkedPeople>(dtMgr.GetAllLinkedPeople());
+                    }
                 }
             }
         }
@@ -318,9 +333,12 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.Exhibitors == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.Exhibitors = new List<ClientExhibitor>(dtMgr.GetAllExhibitor());
+                    if (ClientDataContext.Instance.Exhibitors == null)
+                    {
+                        ClientDataContext.Instance.Exhibitors = new List<ClientExhibitor>(dtMgr.GetAllExhibitor());
+                    }
                 }
             }
         }
@@ -341,9 +359,12 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.GVExhibitors == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.GVExhibitors = new List<ClientGVExhibitor>(dtMgr.GetAllClientGVExhibitor());
+                    if (ClientDataContext.Instance.GVExhibitors == null)
+                    {
+                        ClientDataContext.Instance.GVExhibitors = new List<ClientGVExhibitor>(dtMgr.GetAllClientGVExhibitor());
+                    }
                 }
             }
         }
@@ -364,8 +385,11 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.Satellites == null)
-                    ClientDataContext.Instance.Satellites = new List<ClientSatellite>(dtMgr.GetAllSatellite());
+                lock (locker)
+                {
+                    if (ClientDataContext.Instance.Satellites == null)
+                        ClientDataContext.Instance.Satellites = new List<ClientSatellite>(dtMgr.GetAllSatellite());
+                }
             }
         }
 
@@ -412,11 +436,14 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                // Only the Roadmap assignment depends on this condition. The RoadmapSession reload
-                // below runs on every offline failure.
-                if (ClientDataContext.Instance.Roadmap == null || ClientDataContext.Instance.RoadmapSession == null)
-                    ClientDataContext.Instance.Roadmap = new List<ClientRoadmap>(dtMgr.GetAllRoadmap());
-                ClientDataContext.Instance.RoadmapSession = new List<ClientRoadmapSession>(dtMgr.GetAllRoadmapSession());
+                lock (locker)
+                {
+                    // Only the Roadmap assignment depends on this condition. The RoadmapSession reload
+                    // below runs on every offline failure.
+                    if (ClientDataContext.Instance.Roadmap == null || ClientDataContext.Instance.RoadmapSession == null)
+                        ClientDataContext.Instance.Roadmap = new List<ClientRoadmap>(dtMgr.GetAllRoadmap());
+                    ClientDataContext.Instance.RoadmapSession = new List<ClientRoadmapSession>(dtMgr.GetAllRoadmapSession());
+                }
             }
         }
         #endregion
@@ -448,8 +475,11 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.TimeSlots == null)
-                    ClientDataContext.Instance.TimeSlots = new List<ClientTimeSlot>(dtMgr.GetAllTimeSlots());
+                lock (locker)
+                {
+                    if (ClientDataContext.Instance.TimeSlots == null)
+                        ClientDataContext.Instance.TimeSlots = new List<ClientTimeSlot>(dtMgr.GetAllTimeSlots());
+                }
             }
         }
 
@@ -481,8 +511,11 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.FloorPlans == null)
-                    ClientDataContext.Instance.FloorPlans = new List<ClientFloorPlan>(dtMgr.GetAllFloorPlan());
+                lock (locker)
+                {
+                    if (ClientDataContext.Instance.FloorPlans == null)
+                        ClientDataContext.Instance.FloorPlans = new List<ClientFloorPlan>(dtMgr.GetAllFloorPlan());
+                }
             }
         }
         #endregion
@@ -551,9 +584,12 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.GeneralInfos == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.GeneralInfos = new List<ClientGeneralInfo>(dtMgr.GetAllClientGeneralInfo());
+                    if (ClientDataContext.Instance.GeneralInfos == null)
+                    {
+                        ClientDataContext.Instance.GeneralInfos = new List<ClientGeneralInfo>(dtMgr.GetAllClientGeneralInfo());
+                    }
                 }
             }
         }
@@ -586,9 +622,12 @@ namespace JALDANIA.Mobile.Core
             }
             catch (WebServiceNotWorkingException)
             {
-                if (ClientDataContext.Instance.News == null)
+                lock (locker)
                 {
-                    ClientDataContext.Instance.News = new List<ClientNews>(dtMgr.GetAllClientNews());
+                    if (ClientDataContext.Instance.News == null)
+                    {
+                        ClientDataContext.Instance.News = new List<ClientNews>(dtMgr.GetAllClientNews());
+                    }
                 }
             }
         }

@@ -27,11 +27,13 @@ namespace JALDANIA.Mobile.Core
 		{
 			string decodedString = encodedString;
 
-			// Hashtable order is unspecified, so replacements run in any order; a decoded
-			// backslash may join following text into another sequence.
+			// The escaped backslash is decoded last, so a backslash it gives never joins the
+			// following text into another sequence.
 			foreach (DictionaryEntry entry in mapping) {
-				decodedString = decodedString.Replace ((entry.Key as string), (entry.Value as string));
+				if ((entry.Key as string) != @"\5c")
+					decodedString = decodedString.Replace ((entry.Key as string), (entry.Value as string));
 			}
+			decodedString = decodedString.Replace (@"\5c", @"\");
 
 			return decodedString;
 		}

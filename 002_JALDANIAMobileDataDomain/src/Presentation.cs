@@ -44,7 +44,7 @@ namespace JALDANIA.Mobile.Data.Domain
         public virtual string YoutubeWebcastLink { get; set; }
         [DataMember]
         public virtual bool CanPublishMaterial { get; set; }
-        public virtual string ToString()
+        public override string ToString()
         {
             return Title + " " + Number;
         }

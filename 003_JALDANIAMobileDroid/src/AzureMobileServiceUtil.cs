@@ -25,12 +25,14 @@ namespace JALDANIA.Mobile.Droid
 		private static AzureMobileServiceUtil instance = null;
 
 		public MobileServiceClient MobileService;
+		private Task initTask;
 		public AzureMobileServiceUtil()
 		{
 			MobileService = new MobileServiceClient("https://mobile-service.example/", "YOUR_APPLICATION_KEY");
 			CurrentPlatform.Init();
-			// Not awaited: the constructor returns before the sync context is initialized.
-			InitLocalStoreAsync();
+			// Not awaited here: the constructor may return before the sync context is initialized,
+			// so each sync, push and pull awaits initTask first.
+			initTask = InitLocalStoreAsync();
 		}
 
 		private async Task InitLocalStoreAsync()
@@ -49,13 +51,14 @@ namespace JALDANIA.Mobile.Droid
 		}
 
 		/// <summary>
-		/// Every failure, including missing connectivity service, is swallowed, so the task always
-		/// completes normally.
+		/// Every failure, including missing connectivity service or a failed store init, is written
+		/// to the console and swallowed, so the task always completes normally.
 		/// </summary>
 		public async Task SyncAsync(Context context)
 		{
 			try
 			{
+				await initTask;
 				ConnectivityManager mgr = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
 				if (mgr.ActiveNetworkInfo != null && mgr.ActiveNetworkInfo.IsAvailable && mgr.ActiveNetworkInfo.IsConnected)
 				{
@@ -69,8 +72,9 @@ namespace JALDANIA.Mobile.Droid
 					}
 				}
 			}
-			catch
+			catch (Exception e)
 			{
+				System.Console.WriteLine("Sync failed: " + e);
 			}
 		}
 
@@ -78,6 +82,7 @@ namespace JALDANIA.Mobile.Droid
 		{
 			try
 			{
+				await initTask;
 				ConnectivityManager mgr = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
 				if (mgr.ActiveNetworkInfo != null && mgr.ActiveNetworkInfo.IsAvailable && mgr.ActiveNetworkInfo.IsConnected)
 				{
@@ -95,6 +100,7 @@ namespace JALDANIA.Mobile.Droid
 		{
 			try
 			{
+				await initTask;
 				ConnectivityManager mgr = (ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
 				if (mgr.ActiveNetworkInfo != null && mgr.ActiveNetworkInfo.IsAvailable && mgr.ActiveNetworkInfo.IsConnected)
 				{
@@ -138,8 +144,8 @@ namespace JALDANIA.Mobile.Droid
 		public virtual async Task<JObject> ExecuteTableOperationAsync(IMobileServiceTableOperation operation)
 		{
 			MobileServicePreconditionFailedException preconditionFailed = null;
-			// Repeats only after a precondition failure. Any other exception ends the loop and
-			// returns null.
+			// Repeats only after a precondition failure. Any other exception is thrown on, so the
+			// push fails and the operation stays pending.
 			do
 			{
 				preconditionFailed = null;
@@ -154,6 +160,7 @@ namespace JALDANIA.Mobile.Droid
 				}
 				catch (Exception)
 				{
+					throw;
 				}
 				if (preconditionFailed != null)
 				{

@@ -152,8 +152,8 @@ namespace JALDANIA.Mobile.Droid
                 convertView = context.LayoutInflater.Inflate(Resource.Layout.ListAdapterExhibitor, null);
             convertView.FindViewById<TextView>(Resource.Id.txtBoothNumber).Text = item.BoothNumber;
 
-            // The highlight term is read from the Filter object's search property, which is only
-            // set by PerformFiltering and not by filterExhibitor.
+            // The highlight term is read from the Filter object's search property, which
+            // PerformFiltering and filterExhibitor set.
             string search = (Filter as ExhibitorListFilter).search;
             if (!string.IsNullOrEmpty(search))
             {
@@ -196,6 +196,7 @@ namespace JALDANIA.Mobile.Droid
                 }
             }
             items = result;
+            (Filter as ExhibitorListFilter).search = low;
             NotifyDataSetChanged();
         } 
         #endregion

@@ -49,10 +49,12 @@ namespace JALDANIA.Mobile.Droid
             SetContentView(Resource.Layout.exhibitorDetail);
             LoadFloorPlan();
 
-            // Zooming waits for the first layout, when the view has a size; the handler stays
-            // attached and runs on every layout pass.
-            this.view.ViewTreeObserver.GlobalLayout += (sender, e) =>
+            // Zooming waits for the first layout, when the view has a size; the handler then
+            // detaches, so later layout passes keep the user's zoom and pan.
+            EventHandler zoomOnce = null;
+            zoomOnce = (sender, e) =>
             {
+                this.view.ViewTreeObserver.GlobalLayout -= zoomOnce;
                 float tmp1 = exhibitor.CoordX;
                 // A marker at exactly (0,0) means no booth position, so no zoom is done.
                 if (tmp1.Equals(0))
@@ -63,6 +65,7 @@ namespace JALDANIA.Mobile.Droid
 
                 view.ZoomOnTheMarker(exhibitor.CoordX, exhibitor.CoordY);
             };
+            this.view.ViewTreeObserver.GlobalLayout += zoomOnce;
         }
 
         private void LoadFloorPlan()

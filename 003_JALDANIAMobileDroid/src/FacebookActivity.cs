@@ -103,6 +103,8 @@ namespace JALDANIA.Mobile.Droid
                                   Toast.MakeText(this, "Message successfuly post on your wall", ToastLength.Long).Show();
                                 });
                               }
+                              else
+                                RunOnUiThread(() => Toast.MakeText(this, "Message not posted on your wall", ToastLength.Long).Show());
                               RunOnUiThread(Finish);
                             });
               }

@@ -63,7 +63,7 @@ namespace JALDANIA.Mobile.Droid
             else
             {
                 string roomname = "FLOOR PLAN";
-                roomname = this.Intent.GetStringExtra("RoomName");
+                roomname = this.Intent.GetStringExtra("RoomName") ?? roomname;
                 this.ActionBar.TitleFormatted = Android.Text.Html.FromHtml("<strong>" + roomname + "</strong>");
                 LoadSingleFloorPlan();
             }
@@ -115,6 +115,7 @@ namespace JALDANIA.Mobile.Droid
             }
             catch (System.Exception)
             {
+                Toast.MakeText(this, "Floor plan not available", ToastLength.Short).Show();
             }
         }
 

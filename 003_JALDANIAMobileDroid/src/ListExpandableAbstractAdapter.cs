@@ -185,7 +185,7 @@ namespace JALDANIA.Mobile.Droid
 		}
 
 		public override bool HasStableIds {
-			get { return true; }
+			get { return false; }
 		}
 
 		#endregion

@@ -49,7 +49,7 @@ namespace JALDANIA.Mobile.Droid
             // A WebChromeClient is set on every bind, including recycled views.
             convertView.FindViewById<Android.Webkit.WebView>(Resource.Id.TextDetails1).SetWebChromeClient(new Android.Webkit.WebChromeClient());
             // The body is HTML and is loaded as text/html in utf-8.
-            convertView.FindViewById<Android.Webkit.WebView>(Resource.Id.TextDetails1).LoadData(child.abst.Body, "text/html", "utf-8");
+            convertView.FindViewById<Android.Webkit.WebView>(Resource.Id.TextDetails1).LoadDataWithBaseURL(null, child.abst.Body, "text/html", "utf-8", null);
             return convertView;
         }
 

@@ -26,8 +26,8 @@ namespace JALDANIA.Mobile.Droid
 		public override View GetView (int position, View convertView, ViewGroup parent)
 		{
 			var presentation = GetItem(position); 
-			// Stays null if any step below throws; the catch swallows the exception and null is
-			// returned for this row.
+			// If a step below throws, the catch keeps what was bound so far and the row still
+			// gets a view.
 			View view = null;
 			try {
 
@@ -39,7 +39,7 @@ namespace JALDANIA.Mobile.Droid
 					// A fresh view is inflated on every call and convertView is never reused,
 					// because the two branches use different layouts.
 					view = context.LayoutInflater.Inflate (Resource.Layout.ListItemPresentation, null);
-					view.FindViewById<TextView> (Resource.Id.TxtScheduleTitle).TextFormatted = Html.FromHtml(abstractt.Title);
+					view.FindViewById<TextView> (Resource.Id.TxtScheduleTitle).TextFormatted = Html.FromHtml(abstractt != null ? abstractt.Title : presentation.Title);
 					// With a Number, it goes under the time on a second line via the HTML line
 					// break, e.g. "09:30<br>A1".
 					if(string.IsNullOrEmpty(presentation.Number))
@@ -77,6 +77,8 @@ namespace JALDANIA.Mobile.Droid
 
 
 			} catch(Exception){
+				if (view == null)
+					view = context.LayoutInflater.Inflate (Resource.Layout.ListItemPresentationBreak, null);
 			}
 			return view;	
 		}

@@ -86,6 +86,12 @@ namespace JALDANIA.Mobile.Droid
             }
             catch (Exception e) {
                 System.Console.WriteLine("error " + e);
+                // The data can't be checked, so the way out is a dialog whose button closes the app.
+                Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
+                alert.SetTitle("Data could not be loaded");
+                alert.SetMessage(e.Message);
+                alert.SetPositiveButton("Ok", OkClickedFinished);
+                alert.Show();
             }
         }
 

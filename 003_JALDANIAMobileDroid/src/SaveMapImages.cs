@@ -33,8 +33,7 @@ namespace JALDANIA.Mobile.Droid
 							continue;
 
 						var url = new URL(plan.ImageName);
-						Stream stream = url.OpenStream();
-						
+						using (Stream stream = url.OpenStream())
 						// FileMode.Create overwrites an existing image with the same name.
 						using (FileStream fw = System.IO.File.Open(filePath, FileMode.Create))
 						{

@@ -104,9 +104,9 @@ namespace JALDANIA.Mobile.Droid
 				subList=new List<ExpandListItemSessionChild>();
 				foreach(ExpandListItemSessionChild ss in list){
 					
-					// Both bounds are inclusive, so a session starting exactly at one slot's end
-					// and the next slot's start appears in both groups.
-					if(ss.session.GetStartTime().TimeOfDay>=si.GetStartTime().TimeOfDay && ss.session.GetStartTime().TimeOfDay<=si.GetEndTime().TimeOfDay){
+					// The end is exclusive, so a session starting exactly at one slot's end
+					// belongs to the next slot only.
+					if(ss.session.GetStartTime().TimeOfDay>=si.GetStartTime().TimeOfDay && ss.session.GetStartTime().TimeOfDay<si.GetEndTime().TimeOfDay){
 						subList.Add (ss);	
 					}
 				}

@@ -26,6 +26,8 @@ namespace Android.Support.V4.App
 			public Builder SetSmallIcon(int icon) => this;
 			public Builder SetLargeIcon(Bitmap icon) => this;
 			public Builder SetStyle(Style style) => this;
+			public Builder SetDefaults(int defaults) => this;
+			public Builder SetAutoCancel(bool autoCancel) => this;
 			public Android.App.Notification Build() => b.Build();
 		}
 	}

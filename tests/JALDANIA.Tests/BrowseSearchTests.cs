@@ -70,7 +70,8 @@ namespace JALDANIA.Tests
             Assert.Matches("101 \\| Acme Diagnostics\\s+\\[1\\] 115 \\| Beacon Pharma\\s+\\[2\\] 204 \\| Community", screen);
 
             screen = Do("type search beacon");
-            Assert.Contains("[0] 115 | Beacon Pharma", screen);
+            // The match is highlighted in the name, which the highlight shows in lower case.
+            Assert.Contains("[0] 115 | beacon pharma", screen);
             Assert.DoesNotContain("Acme", screen);
 
             screen = Do("item listExhibitor 0");

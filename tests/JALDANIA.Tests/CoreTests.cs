@@ -188,6 +188,29 @@ namespace JALDANIA.Tests
             Assert.Equal(0, update.UpdateProfileId("alice@conference.example", "alice-pass"));
         }
 
+        /// <summary>
+        /// The chat's contact order (online first, then recent activity, then name) and the
+        /// receipt id that maps back to the sent message.
+        /// </summary>
+        [Fact]
+        public void ChatContactsOrderAndReceiptIds()
+        {
+            UpdateControler.ManageDatabase();
+            typeof(ChatManager).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            var chat = ChatManager.Instance;
+            foreach (var c in new[] {
+                new ClientContact { JID = "b@x", Name = "B", OnlineStatus = "Available", LastMessageActivity = new DateTime(2026, 7, 23) },
+                new ClientContact { JID = "a@x", Name = "A", OnlineStatus = "Away" },
+                new ClientContact { JID = "c@x", Name = "C" } })
+                chat.ContactUpdate(c);
+            // Any status is online: Away ranks with Available, below the recent activity.
+            Assert.Equal(new[] { "B", "A", "C" }, chat.GetContactsList(true).Select(c => c.Name));
+
+            chat.MessageUpdate(new ClientXmppMessage { PacketID = "idR", Body = "x", ContactId = "b@x", IsOut = true });
+            Assert.Equal("idR", ChatManager.ComputePacketIDFromAckID("idRR"));
+            Assert.Equal("x", chat.LookupMessageByAckID("idRR").Body);
+        }
+
         [Fact]
         public void SearchesAndLookups()
         {
@@ -195,6 +218,9 @@ namespace JALDANIA.Tests
             var session = ctx.getSessionByNumber("THSY01");
 
             Assert.Contains(ctx.searchIntoSession("vaccine"), s => s.Number == "THSY01");
+            // A part of a chair's last name finds the session; the exhibitors come A to Z.
+            Assert.Contains(ctx.searchIntoSession("rama"), s => s.Number == "THAB01");
+            Assert.Equal(new[] { "Acme Diagnostics", "Beacon Pharma", "Community Health Alliance" }, ctx.getAllExhibitorByAlphOrder().Select(e => e.Name));
             Assert.Contains(ctx.searchIntoAbstract("vaccine"), a => a.AbstractId == 501);
             Assert.Contains(ctx.searchIntoPeople("vaccin"), p => p.LastName == "Vaccinelli");
             Assert.Empty(ctx.searchIntoPeople("nobody-here"));

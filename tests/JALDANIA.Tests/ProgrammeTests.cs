@@ -1,3 +1,4 @@
+using System.IO;
 using JALDANIA.Mobile.Core;
 using Xunit;
 
@@ -19,10 +20,15 @@ namespace JALDANIA.Tests
         [Fact]
         public void ProgrammeTabsDaysFilterAndTap()
         {
+            // The first slot ends when THSY01 starts, at 11:00, and its first talk names a missing abstract.
+            string slots = Path.Combine(ConferenceServiceFixture.DataDir, "timeslots.xml"), talks = Path.Combine(ConferenceServiceFixture.DataDir, "presentations.xml");
+            File.WriteAllText(slots, File.ReadAllText(slots).Replace("2026-07-23T10:30:00", "2026-07-23T11:00:00"));
+            File.WriteAllText(talks, File.ReadAllText(talks).Replace("<a:PresAbsno>0</a:PresAbsno>\n  <a:PresentationId>1001<", "<a:PresAbsno>599</a:PresAbsno>\n  <a:PresentationId>1001<"));
             Launch();
             string s = Run("tap homeProgramme");
             Assert.Contains("-: 23 July 2026", s);
             Assert.Contains("[0+] Morning 08:30 - 10:30", s);
+            Assert.DoesNotContain("Where Next?", Run("item lvExpandSession 0"));
             Assert.Contains("[0+] Plenary", Run("tab 1"));
 
             // The day ring runs 23..27: previous from the first day wraps to the last, a swipe back.
@@ -37,6 +43,7 @@ namespace JALDANIA.Tests
             s = Run("child lvExpandSession 0 0");
             Assert.Contains("== SessionDetailActivity", s);
             Assert.Contains("SessionSubtitle: THSY01", s);
+            Assert.Contains("11:00 / THSY0101 | Lessons from recent efficacy trials", s);
         }
 
         [Fact]

@@ -350,10 +350,8 @@ namespace JALDANIA.Mobile.Core.Context
 				// matches gathered so far are still returned.
 				toReturn = Sessions.Where(s=>s.Description.ToLower().Contains(search.ToLower()) || s.Title.ToLower().Contains(search.ToLower()) || s.Number.ToLower().Contains(search.ToLower())).ToList();
 
-                // First name must contain the search, but the last name must be contained in the
-                // search. A search of "anna lee" therefore matches last name "lee". An empty last
-                // name matches every search.
-                IList<ClientPeople> people = People.Where(s => s.FirstName.ToLower().Contains(search.ToLower()) || search.ToLower().Contains(s.LastName.ToLower())).ToList();
+                // The first or the last name must contain the search.
+                IList<ClientPeople> people = People.Where(s => s.FirstName.ToLower().Contains(search.ToLower()) || s.LastName.ToLower().Contains(search.ToLower())).ToList();
 
                 toReturn.AddRange((IEnumerable<ClientSession>)getSessionByPeople(people));
 				return toReturn;
@@ -488,7 +486,7 @@ namespace JALDANIA.Mobile.Core.Context
         {
             try
             {
-                return Exhibitors.OrderByDescending(e => e.Name).ToList();
+                return Exhibitors.OrderBy(e => e.Name).ToList();
             }
             catch
             {

@@ -52,10 +52,12 @@ namespace JALDANIA.Mobile.Droid.Service
 					.SetLargeIcon(BitmapFactory.DecodeResource(this.Resources, Resource.Drawable.icon_demo))
 					.SetContentText(desc)
 					.SetStyle(new NotificationCompat.BigTextStyle().BigText(desc))                                         
+					.SetDefaults((int)NotificationDefaults.Sound)
+					.SetAutoCancel(true)
                     .Build();
 
-			// This builder's sound and auto-cancel settings are never built or shown; only
-			// notification1 is posted.
+			// This builder is never built or shown; only notification1, which carries the same sound
+			// and auto-cancel settings, is posted.
 			Notification.Builder builder = new Notification.Builder(this);
 			builder.SetSmallIcon(Resource.Drawable.icon_demo);
 			builder.SetContentIntent(pendingIntent);
