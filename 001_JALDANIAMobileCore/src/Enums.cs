@@ -7,7 +7,8 @@ namespace JALDANIA.Mobile.Core
     {
         LAST_UPDATE_DAY,
         PROFILE_ID,
-        XMPP_USERNAME
+        XMPP_USERNAME,
+        XMPP_PASSWORD
     }
 
     public enum BookmarkType

@@ -931,6 +931,29 @@ namespace JALDANIA.Mobile.Core
         }
 
         /// <summary>
+        /// Returns an empty string both when no password is stored and when reading fails.
+        /// </summary>
+        public static string GetXmppPassword()
+        {
+            lock (locker)
+            {
+                try
+                {
+                    DataStatusProperty info = dtMgr.getPropertyByKey(PropertyKey.XMPP_PASSWORD);
+                    if (info != null && info.PropertyValue != null)
+                    {
+                        return info.PropertyValue;
+                    }
+                    else
+                    {
+                        return "";
+                    }
+                }
+                catch { return ""; }
+            }
+        }
+
+        /// <summary>
         /// Writes the id only if none is stored yet. An existing id is never overwritten here, and
         /// failures are ignored.
         /// </summary>
@@ -968,6 +991,31 @@ namespace JALDANIA.Mobile.Core
                     else
                     {
                         info.PropertyValue = username;
+                        dtMgr.UpdateProperty(info);
+                    }
+
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Creates the property on first use and updates it after that. Failures are ignored.
+        /// </summary>
+        public void SetXmppPassword(string password)
+        {
+            lock (locker)
+            {
+                try
+                {
+                    DataStatusProperty info = dtMgr.getPropertyByKey(PropertyKey.XMPP_PASSWORD);
+                    if (info == null)
+                    {
+                        dtMgr.SaveProperty(new DataStatusProperty(PropertyKey.XMPP_PASSWORD, password));
+                    }
+                    else
+                    {
+                        info.PropertyValue = password;
                         dtMgr.UpdateProperty(info);
                     }
 

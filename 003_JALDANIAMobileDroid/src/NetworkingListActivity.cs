@@ -92,6 +92,7 @@ namespace JALDANIA.Mobile.Droid
 			var ControlUpdate = new UpdateControler ();
 			// A null username makes the next sign-in show the profile dialog again.
 			ControlUpdate.SetXmppUsername (null);
+			ControlUpdate.SetXmppPassword (null);
 		}
 
 		public override bool OnOptionsItemSelected (IMenuItem item)

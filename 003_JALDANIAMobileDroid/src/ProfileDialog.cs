@@ -60,7 +60,8 @@ namespace JALDANIA.Mobile.Droid
 			if (chat) {
 				string username = XmppUsername (profileId, info);
 				controler.SetXmppUsername (username);
-				XmppClientUtil.Instance.InitModuleWithLogin (username, activity);
+				controler.SetXmppPassword (password);
+				XmppClientUtil.Instance.InitModuleWithLogin (username, password, activity);
 			}
 			activity.RunOnUiThread (() => Dismiss ());
 		}

@@ -83,20 +83,20 @@ namespace JALDANIA.Mobile.Droid
 			BindEvents ();
 			Console.Out.WriteLine ("Logging in with username " + UpdateControler.GetXmppUsername());
 			client.SetUsername(UpdateControler.GetXmppUsername());
-			client.Password = "XMPP_PASSWORD_PLACEHOLDER";
+			client.Password = UpdateControler.GetXmppPassword();
 			if (!client.StreamActive) {
 				client.Open ();
 			}
 		}
 
-		public void InitModuleWithLogin(string username, Context context) {
+		public void InitModuleWithLogin(string username, string password, Context context) {
 			_context = context;
 			BindEvents ();
 			client.OnRegister += new EventHandler<Matrix.EventArgs>(xmppClient_OnRegister);
 			client.OnRegisterInformation += new EventHandler<RegisterEventArgs>(xmppClient_OnRegisterInformation);
 			client.OnRegisterError += new EventHandler<IqEventArgs>(xmppClient_OnRegisterError);
 			client.SetUsername(username);
-			client.Password = "XMPP_PASSWORD_PLACEHOLDER";
+			client.Password = password;
 			// Makes Open register the account first; xmppClient_OnRegisterInformation fills in the
 			// form.
 			client.RegisterNewAccount=true;
@@ -231,8 +231,10 @@ namespace JALDANIA.Mobile.Droid
 
 			System.Console.Out.WriteLine ("Module reinitialized for reconnection");
 
-			// A fresh client is built, not the closed one reopened. InitModule then rebinds
-			// handlers and opens it with the stored username, so _context must already be set.
+			// A fresh client is built, not the closed one reopened; the old one's handlers are removed
+			// first, so its late events do not act on the new one. InitModule then binds handlers and
+			// opens it with the stored username and password, so _context must already be set.
+			UnbindEvents ();
 			BuildClient ();
 			InitModule (_context);
 
@@ -295,8 +297,8 @@ namespace JALDANIA.Mobile.Droid
 
 		private void OnError(object sender, Matrix.ExceptionEventArgs e) {
 
-			// Only closes the stream; reconnecting is left to TryReconnect.
-			client.Close ();
+			// Only closes the stream of the client that failed; reconnecting is left to TryReconnect.
+			((Matrix.Xmpp.Client.XmppClient)sender).Close ();
 		}
 
 		private void OnRosterItem(object sender, Matrix.Xmpp.Roster.RosterEventArgs e) {

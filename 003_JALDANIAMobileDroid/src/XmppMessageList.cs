@@ -208,6 +208,7 @@ namespace JALDANIA.Mobile.Droid
 				}
 
 			} catch {
+				Toast.MakeText (this, "Message not sent", ToastLength.Short).Show ();
 			}
 		}
 

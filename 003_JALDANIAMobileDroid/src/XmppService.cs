@@ -71,9 +71,12 @@ namespace JALDANIA.Mobile.Droid
 
 
 		/// <summary>
-		/// Static, so every service instance shares the one timer.
+		/// Static, so every service instance shares the one timer; each instance attaches its
+		/// handler in OnCreate and detaches it in OnDestroy.
 		/// </summary>
 		static Timer timer = new Timer ();
+
+		ElapsedEventHandler timerElapsed;
 
 		//Called when the Service is first created.
 		public override void OnCreate ()
@@ -81,10 +84,11 @@ namespace JALDANIA.Mobile.Droid
 			// 10 * 60000 ms = 600000 ms, so a reconnect attempt every ten minutes.
 			timer.Interval = 10 * 60000d; //Try to reconnect every 10 min
 			// Hook up an event handler for when the elapsed time is up.
-			timer.Elapsed += (sender, e) => {				
+			timerElapsed = (sender, e) => {				
 				// Elapsed fires on a thread-pool thread, not the main thread.
 				TryResetXmppClient ();
 			};
+			timer.Elapsed += timerElapsed;
 			// Start the timer!
 			timer.Enabled = true; 
 
@@ -129,6 +133,8 @@ namespace JALDANIA.Mobile.Droid
 		//Your service should implement this to clean up any resources such as threads, registered listeners, receivers, etc.
 		public override void OnDestroy ()
 		{
+			timer.Enabled = false;
+			timer.Elapsed -= timerElapsed;
 			base.OnDestroy ();
 		}
 

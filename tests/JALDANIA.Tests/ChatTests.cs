@@ -22,7 +22,7 @@ namespace JALDANIA.Tests
     public class ChatTests : AppTestBase
     {
         const string Domain = "@chat.conference.example", AliceUser = @"1001\20alice\20martin\20lyon", BobUser = @"1002\20bob\20jansen\20utrecht",
-            AppPassword = "XMPP_PASSWORD_PLACEHOLDER";
+            AppPassword = "alice-pass";
         readonly string data = "";
         readonly int port;
         readonly BlockingCollection<Message> bobInbox = new BlockingCollection<Message>();
@@ -152,6 +152,8 @@ namespace JALDANIA.Tests
             Assert.Equal(@"1001\20Alice\20Martin\20Lyon", UpdateControler.GetXmppUsername());
             Assert.Equal(1001, UpdateControler.GetProfileId());
             Assert.DoesNotContain("-- dialog", host.Execute("screen"));
+            // The chat account's password is the delegate's own, not one fixed in the app.
+            Assert.Null(Connect(AliceUser, false, "XMPP_PASSWORD_PLACEHOLDER"));
         }
 
         [Fact]
