@@ -527,7 +527,7 @@ namespace JALDANIA.Mobile.Core
                 userInfo.Password = Password;
 
                 int userResult = 0;
-                request = WebRequest.Create("http://webservices.conference.example/programme/JaldaniaMobile.svc/profile") as HttpWebRequest;
+                request = WebRequest.Create("https://webservices.conference.example/programme/JaldaniaMobile.svc/profile") as HttpWebRequest;
                 request.Method = "POST";
                 request.ContentType = "application/json";
                 string json = JsonConvert.SerializeObject(userInfo);
@@ -563,7 +563,7 @@ namespace JALDANIA.Mobile.Core
                 userInfo.DelegateEmail = email;
                 userInfo.Password = Password;
 
-                request = WebRequest.Create("http://webservices.conference.example/programme/JaldaniaMobile.svc/profileInfo") as HttpWebRequest;
+                request = WebRequest.Create("https://webservices.conference.example/programme/JaldaniaMobile.svc/profileInfo") as HttpWebRequest;
                 request.Method = "POST";
                 request.ContentType = "application/json";
 

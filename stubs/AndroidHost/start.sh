@@ -1,7 +1,8 @@
 #!/bin/bash
 # Starts the conference service stand-in on a free loopback port, then the app under the Android
-# host stand-in with http_proxy pointing at it. Usage: start.sh [app folder] (default: a new one;
-# give the same folder again for a second start of the same device).
+# host stand-in with http_proxy and https_proxy pointing at it and SSL_CERT_FILE at its certificate.
+# Usage: start.sh [app folder] (default: a new one; give the same folder again for a second start
+# of the same device).
 set -euo pipefail
 root=$(cd "$(dirname "$0")/../.." && pwd)
 dotnet build -v q -nologo -clp:ErrorsOnly "$root/stubs/AndroidHost" >&2
@@ -24,4 +25,5 @@ if [ -z "${XMPP_CONNECT_PORT:-}" ]; then
 fi
 export XMPP_CONNECT_HOST=${XMPP_CONNECT_HOST:-127.0.0.1}
 echo "app folder: $home" >&2
-HOME="$home" http_proxy="http://127.0.0.1:$port" dotnet "$root/stubs/AndroidHost/bin/Debug/net10.0/AndroidHost.dll"
+HOME="$home" http_proxy="http://127.0.0.1:$port" https_proxy="http://127.0.0.1:$port" \
+	SSL_CERT_FILE="$root/stubs/ConferenceService/cert.pem" dotnet "$root/stubs/AndroidHost/bin/Debug/net10.0/AndroidHost.dll"

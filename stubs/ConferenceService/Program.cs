@@ -1,15 +1,23 @@
 // Stand-in for the conference web services (programme, events and back-office hosts): serves the
 // files of a data folder by request path and answers the profile, profileInfo and bookmark POSTs.
-// Usage: ConferenceService <dataDir> <port>; listens on 127.0.0.1 and is reached as an HTTP proxy.
+// Usage: ConferenceService <dataDir> <port>; listens on 127.0.0.1 and is reached as an HTTP proxy
+// (http_proxy, and https_proxy: a CONNECT is answered and the tunnel is served over TLS).
 using System;
+using System.Buffers;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Pipelines;
 using System.Linq;
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Connections;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Server.Kestrel.Core;
 
 // A relative data folder is taken from the current folder (the csproj makes `dotnet run` keep it).
 string dir = Path.GetFullPath(args[0]);
@@ -42,8 +50,21 @@ var files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
 var types = new Dictionary<string, string> { [".xml"] = "application/xml; charset=utf-8", [".json"] = "application/json; charset=utf-8", [".png"] = "image/png" };
 var jsonOpts = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
 
+// The stand-in's own test certificate for webservices.conference.example (self-signed, to 2126),
+// copied next to the program; the app trusts it through SSL_CERT_FILE.
+var cert = X509Certificate2.CreateFromPemFile(Path.Combine(AppContext.BaseDirectory, "cert.pem"), Path.Combine(AppContext.BaseDirectory, "key.pem"));
+
 var builder = WebApplication.CreateBuilder();
-builder.WebHost.UseUrls("http://127.0.0.1:" + int.Parse(args[1]));
+builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, int.Parse(args[1]), l =>
+{
+    // A CONNECT is answered, then its tunnel goes through Kestrel's TLS; other connections skip TLS
+    // and go straight to http, what follows UseHttps (the HTTP/1.1 pipeline).
+    ConnectionDelegate http = null;
+    l.Protocols = HttpProtocols.Http1;
+    l.Use(next => async c => { if (await Connect(c.Transport)) await next(c); else await http(c); });
+    l.UseHttps(cert);
+    l.Use(next => http = next);
+}));
 var app = builder.Build();
 app.Run(async ctx =>
 {
@@ -64,6 +85,8 @@ app.Run(async ctx =>
             return;
         }
         if (op != "profile" && op != "profileinfo") { ctx.Response.StatusCode = 404; return; }
+        // Credentials are taken only over TLS.
+        if (!ctx.Request.IsHttps) { ctx.Response.StatusCode = 403; return; }
         var login = JsonSerializer.Deserialize<Login>(body, jsonOpts);
         var user = Find(login.DelegateEmail);
         if (user != null && user.Password != login.Password) user = null;
@@ -82,6 +105,29 @@ app.Run(async ctx =>
 });
 app.Run();
 return 0;
+
+// Reads a CONNECT request up to its blank line and answers 200; false, with nothing consumed, for anything else.
+static async Task<bool> Connect(IDuplexPipe t)
+{
+    while (true)
+    {
+        var read = await t.Input.ReadAsync();
+        var buf = read.Buffer;
+        var reader = new SequenceReader<byte>(buf);
+        if (reader.IsNext("CONNECT "u8) && reader.TryReadTo(out ReadOnlySequence<byte> _, "\r\n\r\n"u8))
+        {
+            t.Input.AdvanceTo(reader.Position);
+            await t.Output.WriteAsync("HTTP/1.1 200 Connection established\r\n\r\n"u8.ToArray());
+            return true;
+        }
+        if (read.IsCompleted || !"CONNECT "u8.StartsWith(buf.Slice(0, Math.Min(buf.Length, 8)).ToArray()))
+        {
+            t.Input.AdvanceTo(buf.Start);
+            return false;
+        }
+        t.Input.AdvanceTo(buf.Start, buf.End);
+    }
+}
 
 record Login(string DelegateEmail, string Password);
 record Attendee(string Email, string Password, int ProfileId, string FirstName, string LastName, string Country, string City, int[] Bookmarks);

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 using JALDANIA.Mobile.Core.Context;
 using Xunit;
@@ -12,7 +13,7 @@ using Xunit;
 namespace JALDANIA.Tests
 {
     /// <summary>
-    /// Runs the conference service stand-in on a free loopback port, reached through http_proxy,
+    /// Runs the conference service stand-in on a free loopback port, reached through http_proxy and https_proxy,
     /// over a copy of the sample data, and gives each test an empty app folder ($HOME).
     /// </summary>
     public static class ConferenceServiceFixture
@@ -25,8 +26,17 @@ namespace JALDANIA.Tests
         static ConferenceServiceFixture()
         {
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
+            Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("no_proxy", null);
+            // The stand-in's certificate as a trusted root; OpenSSL reads SSL_CERT_FILE from the process
+            // environment, which Environment.SetEnvironmentVariable does not change on Unix.
+            string cert = Path.Combine(RepoRoot, "stubs", "ConferenceService", "cert.pem");
+            Environment.SetEnvironmentVariable("SSL_CERT_FILE", cert);
+            setenv("SSL_CERT_FILE", cert, 1);
         }
+
+        [DllImport("libc")]
+        static extern int setenv(string name, string value, int overwrite);
 
         static string FindRoot()
         {
