@@ -33,8 +33,8 @@ namespace JALDANIA.Mobile.Droid
 							continue;
 
 						var url = new URL(plan.ImageName);
-						using (Stream stream = url.OpenStream())
 						// FileMode.Create overwrites an existing image with the same name.
+						using (Stream stream = url.OpenStream())
 						using (FileStream fw = System.IO.File.Open(filePath, FileMode.Create))
 						{
 							byte[] buffer = new byte[1024];
