@@ -57,13 +57,13 @@ namespace JALDANIA.Mobile.Core.Context
 		private ClientDataContext()
 		{
 			// Default List Day filter for (P)Session
-			this.CurrentSelectSessionDateDay = 23;
-			this.CurrentSelectPreSessionDateDay = 21;
+			this.CurrentSelectSessionDateDay = Constants.FirstDay;
+			this.CurrentSelectPreSessionDateDay = Constants.PreFirstDay;
 
-			this.FirstDay = 23;
-			this.LastDay = 27;
-			this.PreFirstDay = 21;
-			this.PreLastDay = 22;
+			this.FirstDay = Constants.FirstDay;
+			this.LastDay = Constants.LastDay;
+			this.PreFirstDay = Constants.PreFirstDay;
+			this.PreLastDay = Constants.PreLastDay;
 
             this.CurrentSearch = "";
 
@@ -102,8 +102,7 @@ namespace JALDANIA.Mobile.Core.Context
         {
             try
             {
-                ClientCommittee committee = Committees.FirstOrDefault(s => s.CommitteeId == committeeId);
-                return committee;
+                return Committees.FirstOrDefault(s => s.CommitteeId == committeeId);
             }
             catch (Exception)
             {
@@ -142,9 +141,7 @@ namespace JALDANIA.Mobile.Core.Context
 			try {
 				return Sessions.Where(s => s.Number == sessionNumber).First() ;
 			} catch {
-                ClientSession session = new ClientSession("generated satellite session");
-
-                return session;
+                return new ClientSession("generated satellite session");
 			}
 		}
 
@@ -314,8 +311,7 @@ namespace JALDANIA.Mobile.Core.Context
 			try {
                 ClientPresentation pres = Presentations.Where(p => p.PresAbsno == abstrct.AbstractId).First();
 
-                ClientSession session = getSessionById(pres.SessionId);
-                return session;
+                return getSessionById(pres.SessionId);
 			} catch (Exception) {
 				return null;
 			}
@@ -353,7 +349,7 @@ namespace JALDANIA.Mobile.Core.Context
                 // The first or the last name must contain the search.
                 IList<ClientPeople> people = People.Where(s => s.FirstName.ToLower().Contains(search.ToLower()) || s.LastName.ToLower().Contains(search.ToLower())).ToList();
 
-                toReturn.AddRange((IEnumerable<ClientSession>)getSessionByPeople(people));
+                toReturn.AddRange(getSessionByPeople(people));
 				return toReturn;
 			} catch (Exception) {
                 return toReturn;
@@ -371,7 +367,7 @@ namespace JALDANIA.Mobile.Core.Context
         public IList<ClientSession> GetConferenceSession()
         {
             // Type id 42 also appears in GetGVSession, so such sessions are listed in both groups.
-            IList<ClientSession> toReturn = Sessions
+            return Sessions
                 .Where(s =>
                    s.TypeId == 1 
                 || s.TypeId == 2 
@@ -392,13 +388,11 @@ namespace JALDANIA.Mobile.Core.Context
 				|| s.TypeId == 51
 				|| s.TypeId == 52
 			).ToList();
-
-            return toReturn;
 		}
 
         public IList<ClientSession> GetGVSession()
         {
-            IList<ClientSession> toReturn = Sessions
+            return Sessions
 			    .Where(s =>
                    s.TypeId == 15
 				|| s.TypeId == 16
@@ -418,13 +412,11 @@ namespace JALDANIA.Mobile.Core.Context
                 || s.TypeId == 61
                 || s.TypeId == 62
 			).ToList();
-
-			return toReturn;
         }
 
         public IList<ClientSession> GetPreSession()
         {
-            IList<ClientSession> toReturn = Sessions
+            return Sessions
             	.Where(s =>
                   s.TypeId == 37 
                   || s.TypeId == 38
@@ -432,8 +424,6 @@ namespace JALDANIA.Mobile.Core.Context
                   || s.TypeId == 71
                   || s.TypeId == 72                       
 			).ToList();
-
-            return toReturn;
         }
 
         public IList<ClientPeople> searchIntoPeople(string search)
