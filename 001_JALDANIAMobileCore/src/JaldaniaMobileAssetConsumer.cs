@@ -35,8 +35,7 @@ namespace JALDANIA.Mobile.Core
             try
             {
                 var des = new DataContractSerializer(typeof(T));
-                var ret = (T)des.ReadObject(stream);
-                return ret;
+                return (T)des.ReadObject(stream);
             }
             catch(Exception e)
             {
@@ -69,8 +68,7 @@ namespace JALDANIA.Mobile.Core
                 StreamReader jsonStream = new StreamReader(stream);
                 // The input must be a JSON array. A literal null gives a null result, not an empty
                 // list.
-                var ret = JsonConvert.DeserializeObject<IEnumerable<T>>(jsonStream.ReadToEnd());
-                return ret;
+                return JsonConvert.DeserializeObject<IEnumerable<T>>(jsonStream.ReadToEnd());
             }
             catch(Exception e)
             {

@@ -227,10 +227,10 @@ namespace JALDANIA.Mobile.Core
         {
             try
             {
-                IEnumerable<ClientAbstract> abstrats = wsConsumer.consumeAbstract();
+                IEnumerable<ClientAbstract> abstracts = wsConsumer.consumeAbstract();
                 lock (locker)
                 {
-                    MountAbstractData(abstrats);
+                    MountAbstractData(abstracts);
                 }
             }
             catch (WebServiceNotWorkingException)
@@ -345,16 +345,16 @@ namespace JALDANIA.Mobile.Core
 
         #endregion
 
-        #region Gloabl Village Exhibitor
+        #region Global Village Exhibitor
 
         public void UpdateGVExhibitors()
         {
             try
             {
-                IEnumerable<ClientGVExhibitor> Exhibitors = wsConsumer.consumeGVExhibitor();
+                IEnumerable<ClientGVExhibitor> gvExhibitors = wsConsumer.consumeGVExhibitor();
                 lock (locker)
                 {
-                    MountGVExhibitorData(Exhibitors);
+                    MountGVExhibitorData(gvExhibitors);
                 }
             }
             catch (WebServiceNotWorkingException)
@@ -639,13 +639,12 @@ namespace JALDANIA.Mobile.Core
         /// <summary>
         /// Each Mount method follows the same order: convert the items, delete the table, save the
         /// new rows, then publish the list. A failure after the delete leaves the table empty while
-        /// the old list is still in memory. Collections are cast to List, so they must be
-        /// List-backed.
+        /// the old list is still in memory.
         /// </summary>
         private void MountSessionData(SessionCollection sessions)
         {
             IList<ClientSession> clientSessions = new List<ClientSession>();
-            foreach (Session session in (List<Session>)sessions)
+            foreach (Session session in sessions)
             {
                 clientSessions.Add(new ClientSession(session));
             }
@@ -657,9 +656,9 @@ namespace JALDANIA.Mobile.Core
         private void MountAffiliatedEventData(AffiliatedEventCollection items)
         {
             IList<ClientAffiliatedEvent> clientAffiliatedEvent = new List<ClientAffiliatedEvent>();
-            foreach (AffiliatedEvent session in (List<AffiliatedEvent>)items)
+            foreach (AffiliatedEvent evt in items)
             {
-                clientAffiliatedEvent.Add(new ClientAffiliatedEvent(session));
+                clientAffiliatedEvent.Add(new ClientAffiliatedEvent(evt));
             }
             dtMgr.DeleteEvents();
             dtMgr.SaveEvents(clientAffiliatedEvent);
@@ -680,7 +679,7 @@ namespace JALDANIA.Mobile.Core
         private void MountSessionTypeData(SessionTypeCollection sessionsTypes)
         {
             IList<ClientSessionType> clientSessionTypes = new List<ClientSessionType>();
-            foreach (SessionType type in (List<SessionType>)sessionsTypes)
+            foreach (SessionType type in sessionsTypes)
             {
                 clientSessionTypes.Add(new ClientSessionType(type));
             }
@@ -692,7 +691,7 @@ namespace JALDANIA.Mobile.Core
         private void MountCommitteeData(CommitteeCollection committees)
         {
             IList<ClientCommittee> clientCommittees = new List<ClientCommittee>();
-            foreach (Committee committee in (List<Committee>)committees)
+            foreach (Committee committee in committees)
             {
                 clientCommittees.Add(new ClientCommittee(committee));
             }
@@ -704,7 +703,7 @@ namespace JALDANIA.Mobile.Core
         private void MountPresentationsData(PresentationCollection items)
         {
             IList<ClientPresentation> presentations = new List<ClientPresentation>();
-            foreach (Presentation presentation in (List<Presentation>)items)
+            foreach (Presentation presentation in items)
             {
                 presentations.Add(new ClientPresentation(presentation));
             }
@@ -753,7 +752,7 @@ namespace JALDANIA.Mobile.Core
         public void MountRoadmapData(RoadmapCollection items)
         {
             IList<ClientRoadmap> clientRoadmap = new List<ClientRoadmap>();
-            foreach (Roadmap road in (List<Roadmap>)items)
+            foreach (Roadmap road in items)
             {
                 clientRoadmap.Add(new ClientRoadmap(road));
             }
@@ -765,7 +764,7 @@ namespace JALDANIA.Mobile.Core
         private void MountRoadmapSessionData(RoadmapSessionCollection items)
         {
             IList<ClientRoadmapSession> clientRoadmapSession = new List<ClientRoadmapSession>();
-            foreach (RoadmapSession road in (List<RoadmapSession>)items)
+            foreach (RoadmapSession road in items)
             {
                 clientRoadmapSession.Add(new ClientRoadmapSession(road));
             }
@@ -789,7 +788,7 @@ namespace JALDANIA.Mobile.Core
         private void MountTimeSlotData(TimeSlotCollection items)
         {
             IList<ClientTimeSlot> clientTimeSlot = new List<ClientTimeSlot>();
-            foreach (TimeSlot slot in (List<TimeSlot>)items)
+            foreach (TimeSlot slot in items)
             {
                 clientTimeSlot.Add(new ClientTimeSlot(slot));
             }
