@@ -20,7 +20,7 @@ namespace JALDANIA.Mobile.Core
         /// Error placeholder: text fields read "Error", numbers are 0 and both times are today at
         /// midnight.
         /// </summary>
-        public ClientPresentation(string erroe)
+        public ClientPresentation(string ex)
         {
             this.Number = "Error";
             this.PresentationId = 0;

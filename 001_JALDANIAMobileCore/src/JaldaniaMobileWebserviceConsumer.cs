@@ -204,16 +204,16 @@ namespace JALDANIA.Mobile.Core
             {
                 HttpWebRequest request = null;
                 HttpWebResponse response = null;
-                IEnumerable<ClientLinkedPeople> linkedPeop = null;
+                IEnumerable<ClientLinkedPeople> linkedPeople = null;
                 request = WebRequest.Create("http://webservices.conference.example/programme/JaldaniaMobile.svc/linkedpeoples") as HttpWebRequest;
                 request.Method = "GET";
 
                 using (response = request.GetResponse() as HttpWebResponse)
                 {
                     StreamReader reader = new StreamReader(response.GetResponseStream());
-                    linkedPeop = JsonConvert.DeserializeObject<IEnumerable<ClientLinkedPeople>>(reader.ReadToEnd());
+                    linkedPeople = JsonConvert.DeserializeObject<IEnumerable<ClientLinkedPeople>>(reader.ReadToEnd());
                 }
-                return linkedPeop;
+                return linkedPeople;
             }
             catch (Exception e)
             {
@@ -324,16 +324,16 @@ namespace JALDANIA.Mobile.Core
             {
                 HttpWebRequest request = null;
                 HttpWebResponse response = null;
-                TimeSlotCollection timeSLot = null;
+                TimeSlotCollection timeSlots = null;
                 request = WebRequest.Create("http://webservices.conference.example/programme/JaldaniaMobile.svc/timeslot") as HttpWebRequest;
                 request.Method = "GET";
 
                 using (response = request.GetResponse() as HttpWebResponse)
                 {
                     System.Runtime.Serialization.DataContractSerializer serializer = new System.Runtime.Serialization.DataContractSerializer(typeof(TimeSlotCollection));
-                    timeSLot = (TimeSlotCollection)serializer.ReadObject(response.GetResponseStream());
+                    timeSlots = (TimeSlotCollection)serializer.ReadObject(response.GetResponseStream());
                 }
-                return timeSLot;
+                return timeSlots;
             }
             catch (Exception e)
             {
@@ -443,16 +443,16 @@ namespace JALDANIA.Mobile.Core
             {
                 HttpWebRequest request = null;
                 HttpWebResponse response = null;
-                IEnumerable<ClientGVExhibitor> news = null;
+                IEnumerable<ClientGVExhibitor> gvExhibitors = null;
                 request = WebRequest.Create("http://admin.conference.example/api/GVExhibitor") as HttpWebRequest;
                 request.Method = "GET";
 
                 using (response = request.GetResponse() as HttpWebResponse)
                 {
                     StreamReader reader = new StreamReader(response.GetResponseStream());
-                    news = JsonConvert.DeserializeObject<IEnumerable<ClientGVExhibitor>>(reader.ReadToEnd());
+                    gvExhibitors = JsonConvert.DeserializeObject<IEnumerable<ClientGVExhibitor>>(reader.ReadToEnd());
                 }
-                return news;
+                return gvExhibitors;
             }
             catch (Exception e)
             {
