@@ -72,7 +72,7 @@ namespace JALDANIA.Mobile.Droid
 			}
 			// Groups are ordered by the raw Track value but named by GetFullTrackName; if two
 			// tracks share a full name, they merge where they first meet.
-			var q = list.OrderBy(s=>((Abstract)s.abst).Track).GroupBy(s=>s.abst.GetFullTrackName());
+			var q = list.OrderBy(s=>s.abst.Track).GroupBy(s=>s.abst.GetFullTrackName());
 			foreach (var result in q) {
 				temp.Add( new ExpandListItemAbstractGroup (result.Key, result.ToList()));
 			}
@@ -88,7 +88,7 @@ namespace JALDANIA.Mobile.Droid
 				list.Add (new ExpandListItemAbstractChild (s));
 			}
 			// Unsorted, so groups appear in the order each TypeName is first met in Abstracts.
-			var q = list.GroupBy(s=>((Abstract)s.abst).TypeName);
+			var q = list.GroupBy(s=>s.abst.TypeName);
 			foreach (var result in q) {
 				temp.Add( new ExpandListItemAbstractGroup (result.Key, result.ToList()));
 			}

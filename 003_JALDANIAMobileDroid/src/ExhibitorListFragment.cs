@@ -184,13 +184,13 @@ namespace JALDANIA.Mobile.Droid
 
             if (filter != null)
             {
-                low = (filter as string).ToLower();
+                low = filter.ToLower();
             }
 
             IList<ClientExhibitor> result = new List<ClientExhibitor>();
             foreach (ClientExhibitor row in ClientDataContext.Instance.getClientExhibitorOrderByName())
             {
-                if (low == null || low.Length == 0 || (row.Name as string).ToLower().Contains(low))
+                if (low == null || low.Length == 0 || row.Name.ToLower().Contains(low))
                 {
                     result.Add(row);
                 }
@@ -239,7 +239,7 @@ namespace JALDANIA.Mobile.Droid
             // list that filterExhibitor uses, so the row order can differ between the two.
             foreach (ClientExhibitor row in ClientDataContext.Instance.Exhibitors)
             {
-                if (constraint == null || constraint.Length() == 0 || (row.Name as string).ToLower().Contains(search))
+                if (constraint == null || constraint.Length() == 0 || row.Name.ToLower().Contains(search))
                 {
                     _filteredResult.Add(row);
                 }

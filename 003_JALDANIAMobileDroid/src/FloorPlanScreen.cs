@@ -76,7 +76,7 @@ namespace JALDANIA.Mobile.Droid
 			task.Execute ();
 			
 
-            ((View)image).ViewTreeObserver.GlobalLayout += (sender, e) =>
+            image.ViewTreeObserver.GlobalLayout += (sender, e) =>
                 {
                     if (x.Equals(0) && y.Equals(0))
                         return;

@@ -29,12 +29,12 @@ namespace JALDANIA.Mobile.Droid
 
             this.RequestedOrientation = ScreenOrientation.SensorLandscape;
 
-            ((Google.Analytics.Tracking.Tracker)Google.Analytics.Tracking.EasyTracker
-            .GetInstance(this))
+            Google.Analytics.Tracking.EasyTracker
+            .GetInstance(this)
             .Set("&cd", "Sattelite Flipper");
 
-            ((Google.Analytics.Tracking.Tracker)Google.Analytics.Tracking.EasyTracker
-            .GetInstance(this))
+            Google.Analytics.Tracking.EasyTracker
+            .GetInstance(this)
             .Send(Google.Analytics.Tracking.MapBuilder.CreateAppView().Build());
 
 
@@ -43,7 +43,7 @@ namespace JALDANIA.Mobile.Droid
             this.flipper.Adapter = new SatelliteAdapter(ClientDataContext.Instance.Satellites, this);
 
             GestureDetector gestureDetector = new GestureDetector(this, new SatelitteGestureDetectorListener(this));
-            SessionTouchListener gestureListener = new SessionTouchListener(gestureDetector);
+            SatelliteTouchListener gestureListener = new SatelliteTouchListener(gestureDetector);
             this.flipper.SetOnTouchListener(gestureListener);
 
             // Auto-advances every 5000 ms until the user swipes.

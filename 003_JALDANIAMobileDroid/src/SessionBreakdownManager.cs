@@ -49,7 +49,7 @@ namespace JALDANIA.Mobile.Droid
 			foreach (var result in q) {
 				// Children are sorted by time of day only; the groups are later ordered by the
 				// session type's Order, not by description.
-				temp.Add( new ExpandListItemSessionGroup (((SessionType)ClientDataContext.Instance.getSessionTypeById(result.Key)).Description, result.ToList().OrderBy(s=>s.session.GetStartTime().TimeOfDay).ToList(),ClientDataContext.Instance.getSessionTypeById(result.Key)));
+				temp.Add( new ExpandListItemSessionGroup (ClientDataContext.Instance.getSessionTypeById(result.Key).Description, result.ToList().OrderBy(s=>s.session.GetStartTime().TimeOfDay).ToList(),ClientDataContext.Instance.getSessionTypeById(result.Key)));
 			}
 			return temp.OrderBy (g => g.type.Order).ToList ();
 		}
@@ -80,7 +80,7 @@ namespace JALDANIA.Mobile.Droid
 			foreach (var result in q) {
 				// The room name becomes the group title and groups sort by it, so rooms with equal
 				// names stay separate groups.
-				temp.Add( new ExpandListItemSessionGroup (((Room)ClientDataContext.Instance.getRoomById(result.Key)).Name, result.ToList().OrderBy(s=>s.session.GetStartTime().TimeOfDay).ToList()));
+				temp.Add( new ExpandListItemSessionGroup (ClientDataContext.Instance.getRoomById(result.Key).Name, result.ToList().OrderBy(s=>s.session.GetStartTime().TimeOfDay).ToList()));
 			}
 			return temp.OrderBy (g => g.name).ToList ();
 		}

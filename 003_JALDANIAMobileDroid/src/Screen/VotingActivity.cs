@@ -34,7 +34,7 @@ namespace JALDANIA.Mobile.Droid.Screen
             {
                 // The voting address is fetched synchronously on the UI thread before the page is
                 // shown.
-                url = ((VotingAdress)JaldaniaMobileWebserviceConsumer.consumeVotingAdress()).votingurl;
+                url = JaldaniaMobileWebserviceConsumer.consumeVotingAdress().votingurl;
 
                 SetContentView(Resource.Layout.voting);
 
