@@ -68,8 +68,7 @@ namespace JALDANIA.Mobile.Droid
                 if (child.Count > 0)
                 {
                     results.Count++;
-                    var ex = new ExpandListItemAbstractGroup(group.name, child);
-                    res.Add(ex);
+                    res.Add(new ExpandListItemAbstractGroup(group.name, child));
                 }
             }
 

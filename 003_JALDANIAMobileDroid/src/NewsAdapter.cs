@@ -33,8 +33,6 @@ namespace JALDANIA.Mobile.Droid
             // news it is 5dp wide.
             if (item.MarkAsRead)
             {
-                
-                float density = context.Resources.DisplayMetrics.Density;
                 LinearLayout layout = convertView.FindViewById<LinearLayout>(Resource.Id.flFrame);
                 layout.LayoutParameters.Width = 0;
             }

@@ -194,9 +194,8 @@ namespace JALDANIA.Mobile.Droid
 		private void OnSessionSelected(object sender, EventArgs e)
 		{
 			Intent displaySessionIntent = new Intent (this, typeof(SessionDetailActivity));
-			// The detail screen gets only the id; the cast requires the stored ClientSession to be
-			// a Session.
-			displaySessionIntent.PutExtra ("SessionId", ((Session)this.sessionListFragment.session).SessionId);
+			// The detail screen gets only the id.
+			displaySessionIntent.PutExtra ("SessionId", this.sessionListFragment.session.SessionId);
 			
 			StartActivity (displaySessionIntent);
 			OverridePendingTransition(Resource.Animation.anim_fade_in, Resource.Animation.anim_fade_in);
@@ -241,8 +240,8 @@ namespace JALDANIA.Mobile.Droid
 		
 		void OnDayChangedPrevious()
 		{			
-			ImageButton iButton1 = this.FindViewById<ImageButton>(Resource.Id.Goleft);
-			RunAlphaAnimation(iButton1);	
+			ImageButton iButton = this.FindViewById<ImageButton>(Resource.Id.Goleft);
+			RunAlphaAnimation(iButton);	
 			
 			// Mirror of the forward ring: previous from FirstDay wraps to LastDay.
 			if (ClientDataContext.Instance.CurrentSelectSessionDateDay <= ClientDataContext.Instance.FirstDay)
@@ -254,11 +253,11 @@ namespace JALDANIA.Mobile.Droid
 				ClientDataContext.Instance.CurrentSelectSessionDateDay--;
 			}
 			
-			ViewFlipper viewFlipper1 = this.FindViewById<ViewFlipper>(Resource.Id.flipper);
+			ViewFlipper viewFlipper = this.FindViewById<ViewFlipper>(Resource.Id.flipper);
 				
-			viewFlipper1.InAnimation = AnimationUtils.LoadAnimation(this,Resource.Animation.push_right_in);
-			viewFlipper1.OutAnimation = AnimationUtils.LoadAnimation(this,Resource.Animation.push_right_out);			
-			viewFlipper1.ShowPrevious();
+			viewFlipper.InAnimation = AnimationUtils.LoadAnimation(this,Resource.Animation.push_right_in);
+			viewFlipper.OutAnimation = AnimationUtils.LoadAnimation(this,Resource.Animation.push_right_out);			
+			viewFlipper.ShowPrevious();
 				
 			this.RefreshSessionList (ClientDataContext.Instance.CurrentSelectSessionDateDay);
 			RunSessionListAnimation ();
@@ -273,7 +272,6 @@ namespace JALDANIA.Mobile.Droid
 			if (sessionListFragment != null)
 			{
 				this.sessionListFragment.refreshAdapter (this, ClientDataContext.Instance.SessionCriteria, day );
-				ViewFlipper flipper = this.FindViewById<ViewFlipper>(Resource.Id.flipper);
 			}
 		}
 		
@@ -294,21 +292,21 @@ namespace JALDANIA.Mobile.Droid
 		{
 			AnimationSet set = new AnimationSet(true);
 				
-			Animation alphanimation = new AlphaAnimation(0.0f, 1.0f);
-			alphanimation.Duration = 50;
-			set.AddAnimation(alphanimation);
+			Animation animation = new AlphaAnimation(0.0f, 1.0f);
+			animation.Duration = 50;
+			set.AddAnimation(animation);
 			
 			// Slides each row down from one row-height above into place over 200 ms, beside a 50
 			// ms fade-in.
-			alphanimation = new TranslateAnimation(
+			animation = new TranslateAnimation(
 	            Android.Views.Animations.Dimension.RelativeToSelf, 0.0f,
 	            Android.Views.Animations.Dimension.RelativeToSelf, 0.0f,
 	            Android.Views.Animations.Dimension.RelativeToSelf, -1.0f,
 	            Android.Views.Animations.Dimension.RelativeToSelf, 0.0f
 			);
 			
-			alphanimation.Duration = 200;
-			set.AddAnimation(alphanimation);
+			animation.Duration = 200;
+			set.AddAnimation(animation);
 			
 			// Each row starts its animation half a row's duration after the previous one; 0.5 is a
 			// fraction of the animation length.

@@ -121,8 +121,7 @@ namespace JALDANIA.Mobile.Droid
             {
                 if (!t.IsFaulted)
                 {
-                    string mm = "Great, your message has been posted to your wall!";
-                    Console.WriteLine(mm);
+                    Console.WriteLine("Great, your message has been posted to your wall!");
                 }
             });
         }

@@ -196,7 +196,7 @@ namespace JALDANIA.Mobile.Droid
 
 
 					// Get an Analytics tracker.
-					Google.Analytics.Tracking.Tracker tracker = EasyTracker.GetInstance ((Context) this);
+					Google.Analytics.Tracking.Tracker tracker = EasyTracker.GetInstance (this);
 
 					// Send an event.
 					tracker.Send(MapBuilder
@@ -228,8 +228,6 @@ namespace JALDANIA.Mobile.Droid
 
 		public override void OnReceive (Context context, Intent intent)
 		{
-
-			var abc = intent.ToString ();
 
 			_adapter.Items = ChatManager.Instance.GetMessagesListForContact (_contactName);
 			_adapter.NotifyDataSetChanged ();

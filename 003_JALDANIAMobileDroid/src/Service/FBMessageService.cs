@@ -25,7 +25,6 @@ namespace JALDANIA.Mobile.Droid.Service
 		public override void OnMessageReceived(RemoteMessage message)
 		{
 			// The Data lookups below throw if the message lacks a "title" or "msg" key.
-			var from = message.From;
 			var title = message.Data["title"];
 
 			var desc = message.Data["msg"];
@@ -45,7 +44,7 @@ namespace JALDANIA.Mobile.Droid.Service
 			// previous notification.
 			PendingIntent pendingIntent = PendingIntent.GetActivity(this, 0 /* Request code */, intent, 0);
 
-			Android.App.Notification notification1 = new NotificationCompat.Builder(this)
+			Android.App.Notification notification = new NotificationCompat.Builder(this)
 					.SetSmallIcon(Resource.Drawable.icon_demo)
 					.SetContentIntent(pendingIntent)
 					.SetContentTitle(title)
@@ -56,7 +55,7 @@ namespace JALDANIA.Mobile.Droid.Service
 					.SetAutoCancel(true)
                     .Build();
 
-			// This builder is never built or shown; only notification1, which carries the same sound
+			// This builder is never built or shown; only notification, which carries the same sound
 			// and auto-cancel settings, is posted.
 			Notification.Builder builder = new Notification.Builder(this);
 			builder.SetSmallIcon(Resource.Drawable.icon_demo);
@@ -69,7 +68,7 @@ namespace JALDANIA.Mobile.Droid.Service
 			builder.SetAutoCancel(true);
 
 			NotificationManager notificationManager = (NotificationManager) GetSystemService(NotificationService);
-			notificationManager.Notify(1, notification1);
+			notificationManager.Notify(1, notification);
 		}
 	}
 }

@@ -113,18 +113,18 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 
 			// This resolves to the parameterless OnTabListern in this namespace, not the
 			// fragment-swapping one.
-			var kk = new OnTabListern();
-			kk.TabSelected += ItemSelected;
-			tabLayout.AddOnTabSelectedListener(kk);
+			var tabListener = new OnTabListern();
+			tabListener.TabSelected += ItemSelected;
+			tabLayout.AddOnTabSelectedListener(tabListener);
 		}
 
 		private void OnSessionSelected(object sender, EventArgs e)
 		{
-			var activity = new Intent(this, typeof(SessionDetailActivity));
+			var intent = new Intent(this, typeof(SessionDetailActivity));
 			// Reads the session the fragment last recorded as selected before its event was
 			// raised.
-			activity.PutExtra("SessionId", this.sessionListFragment.session.SessionId);
-			StartActivity(activity);
+			intent.PutExtra("SessionId", this.sessionListFragment.session.SessionId);
+			StartActivity(intent);
 			OverridePendingTransition(Resource.Animation.slide_in_left, Resource.Animation.slide_in_left);
 		}
 
@@ -188,8 +188,6 @@ namespace JALDANIA.Mobile.Droid.Screen.ContentScreen
 			if (this.sessionListFragment != null)
 			{
 				this.sessionListFragment.refreshAdapter(this, ClientDataContext.Instance.PresSessionCriteria, day);
-
-				var titleflipper = FindViewById<ViewFlipper>(Resource.Id.titleflipper);
 			}
 
 		}
