@@ -142,7 +142,7 @@ namespace JALDANIA.Mobile.Droid
 			// Any presence type other than Available, including unavailable and error, reports a
 			// null status.
 			ChatManager.Instance.PresenceUpdate(presence.From.Bare, presence.Type==Matrix.Xmpp.PresenceType.Available ? "Available" : null);
-			Intent intent = new Intent ("XmppRosterEnd");
+			Intent intent = new Intent (AndroidConstants.XmppPresenceReceived);
 			LocalBroadcastManager.GetInstance (context).SendBroadcast (intent);
 
 		}
@@ -174,7 +174,7 @@ namespace JALDANIA.Mobile.Droid
 
 				System.Console.Out.WriteLine ("Info message : " + m.Body);
 
-				ClientXmppMessage clientxmmpMsg = new ClientXmppMessage {
+				ClientXmppMessage clientXmppMsg = new ClientXmppMessage {
 					ContactName = message.From.Bare,
 					IsNewMessage = true,
 					IsReceivedMsg = true,
@@ -185,17 +185,17 @@ namespace JALDANIA.Mobile.Droid
 					ContactId = message.From.Bare
 				};
 
-				ChatManager.Instance.MessageUpdate (clientxmmpMsg);
+				ChatManager.Instance.MessageUpdate (clientXmppMsg);
 
 				if (ClientDataContext.Instance.ShowPush) {
-				  string firstName = XmppEncodingUtils.DecodeXmppEncodedString(clientxmmpMsg.ContactName);
+				  string firstName = XmppEncodingUtils.DecodeXmppEncodedString(clientXmppMsg.ContactName);
 					string lastName = " ";
 					string city = " ";
 					try {
 						// Parts 1 to 3 become first name, last name and city. With too few parts
 						// the index error is caught and earlier assignments stand: two parts set
 						// firstName to part 1, while lastName and city stay " ".
-						string[] splitted = XmppEncodingUtils.GetSplittedString(XmppEncodingUtils.DecodeXmppEncodedString(clientxmmpMsg.ContactName));
+						string[] splitted = XmppEncodingUtils.GetSplittedString(XmppEncodingUtils.DecodeXmppEncodedString(clientXmppMsg.ContactName));
 						firstName=splitted[1];
 						lastName=splitted[2];
 						city = splitted[3];
@@ -206,11 +206,11 @@ namespace JALDANIA.Mobile.Droid
 				}
 				// The receipt goes back to the sender's bare JID with the id of the received
 				// message.
-				SendDeliveredMsg (clientxmmpMsg, message.Id);
+				SendDeliveredMsg (clientXmppMsg, message.Id);
 			}
 
-			Intent intent = new Intent ("ReceivedXmppMessage");
-			Intent intent2 = new Intent ("XmppRosterEnd");
+			Intent intent = new Intent (AndroidConstants.IntentReceivedXmppMessage);
+			Intent intent2 = new Intent (AndroidConstants.XmppRosterEnd);
 			LocalBroadcastManager.GetInstance (context).SendBroadcast (intent);
 			LocalBroadcastManager.GetInstance (context).SendBroadcast (intent2);
 
@@ -280,8 +280,8 @@ namespace JALDANIA.Mobile.Droid
 				ChatManager.Instance.MessageUpdate(message);
 			}
 			if (_context != null) {
-				Intent intent = new Intent ("ReceivedXmppMessage");
-				Intent intent2 = new Intent ("XmppRosterEnd");
+				Intent intent = new Intent (AndroidConstants.IntentReceivedXmppMessage);
+				Intent intent2 = new Intent (AndroidConstants.XmppRosterEnd);
 				LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent);
 				LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent2);
 			}
@@ -308,7 +308,7 @@ namespace JALDANIA.Mobile.Droid
 			else
 				ChatManager.Instance.ContactUpdate (RosterItemToContact (e.RosterItem));
 			if (_context != null) {
-				Intent intent = new Intent ("XmppRosterEnd");
+				Intent intent = new Intent (AndroidConstants.XmppRosterEnd);
 				LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent);
 			}
 
@@ -343,8 +343,8 @@ namespace JALDANIA.Mobile.Droid
 			ChatManager.Instance.RosterReceived ();
 			if (_context != null) {
 				if (_context != null) {
-					Intent intent = new Intent ("ReceivedXmppMessage");
-					Intent intent2 = new Intent ("XmppRosterEnd");
+					Intent intent = new Intent (AndroidConstants.IntentReceivedXmppMessage);
+					Intent intent2 = new Intent (AndroidConstants.XmppRosterEnd);
 					LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent);
 					LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent2);
 				}
@@ -396,12 +396,12 @@ namespace JALDANIA.Mobile.Droid
 			catch {
 			}
 			return new ClientContact {
-				Name = (string)XmppEncodingUtils.DecodeXmppEncodedString(rosterItem.Name),
-				JID = (string)rosterItem.Jid.Bare,
-				User = (string)XmppEncodingUtils.DecodeXmppEncodedString(rosterItem.Name),
-				City = (string)city,
-				FirstName=(string)firstName,
-				LastName=(string)lastName.ToUpperInvariant(),
+				Name = XmppEncodingUtils.DecodeXmppEncodedString(rosterItem.Name),
+				JID = rosterItem.Jid.Bare,
+				User = XmppEncodingUtils.DecodeXmppEncodedString(rosterItem.Name),
+				City = city,
+				FirstName=firstName,
+				LastName=lastName.ToUpperInvariant(),
 				InRoster=true,
 			};
 		}
@@ -479,8 +479,8 @@ namespace JALDANIA.Mobile.Droid
 			} catch (Exception) {
 			}
 			if (_context != null) {
-				Intent intent = new Intent("ReceivedXmppMessage");
-				Intent intent2 = new Intent ("XmppRosterEnd");
+				Intent intent = new Intent(AndroidConstants.IntentReceivedXmppMessage);
+				Intent intent2 = new Intent (AndroidConstants.XmppRosterEnd);
 				LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent);
 				LocalBroadcastManager.GetInstance (_context).SendBroadcast (intent2);
 			}
