@@ -25,19 +25,19 @@ namespace JALDANIA.Mobile.Droid
         public ClientAbstract abst { get;set;}
         private ExpandableListView list;
 
-        private EventHandler ed;
+        private EventHandler abstractSelected;
         private SearchView search;
         private View headerView;
         #endregion
 
         #region Events
         /// <summary>
-        /// Handlers are kept in ed, so a subscriber only hears taps made after it subscribes.
+        /// Handlers are kept in abstractSelected, so a subscriber only hears taps made after it subscribes.
         /// </summary>
         public event EventHandler AbstractSelected
         {
-            add { ed += value; }
-            remove { ed -= value; }
+            add { abstractSelected += value; }
+            remove { abstractSelected -= value; }
         }
         #endregion
 
@@ -204,9 +204,9 @@ namespace JALDANIA.Mobile.Droid
                 abst = child.abst;
 
 
-                if (this.ed != null)
+                if (this.abstractSelected != null)
                 {
-                    this.ed(this, EventArgs.Empty);
+                    this.abstractSelected(this, EventArgs.Empty);
                 }
             }
             catch (Exception ex)

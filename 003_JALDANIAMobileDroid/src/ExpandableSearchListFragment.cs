@@ -12,13 +12,13 @@ namespace JALDANIA.Mobile.Droid
 {
 	/// <summary>
 	/// Fragment showing the global search results grouped as sessions, abstracts and people; a
-	/// child tap raises SeachSelected with the tapped item and its type.
+	/// child tap raises SearchSelected with the tapped item and its type.
 	/// </summary>
 	public class ExpandableSearchListFragment : Fragment
 	{
 		private ExpandableListView list;
 
-		public event EventHandler SeachSelected;
+		public event EventHandler SearchSelected;
 
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
@@ -57,8 +57,8 @@ namespace JALDANIA.Mobile.Droid
 		private void OnChildClick (object sender, ExpandableListView.ChildClickEventArgs e)
 		{
 			var group = (ExpandListItemGenericGroup)(e.Parent.ExpandableListAdapter as ListExpandableSearchAdapter).GetGroup (e.GroupPosition);
-			if (this.SeachSelected != null)
-				this.SeachSelected (this, new SearchEventsArgs (group.type, group.childItems [e.ChildPosition]));
+			if (this.SearchSelected != null)
+				this.SearchSelected (this, new SearchEventsArgs (group.type, group.childItems [e.ChildPosition]));
 		}
 	}
 
@@ -79,11 +79,11 @@ namespace JALDANIA.Mobile.Droid
 
 	public class ExpandListItemPeopleChild : Java.Lang.Object
 	{
-		public ClientPeople peolple { get; set; }
+		public ClientPeople people { get; set; }
 
 		public ExpandListItemPeopleChild (ClientPeople people)
 		{
-			this.peolple = people;
+			this.people = people;
 		}
 	}
 
@@ -121,7 +121,7 @@ namespace JALDANIA.Mobile.Droid
 				title = a.Title;
 				detail = a.Authors;
 			} else {
-				ClientPeople p = (child as ExpandListItemPeopleChild).peolple;
+				ClientPeople p = (child as ExpandListItemPeopleChild).people;
 				title = p.FirstName + " " + p.LastName;
 				detail = p.Institution;
 			}

@@ -309,14 +309,11 @@ namespace JALDANIA.Mobile.Droid
 	
 	public class SessionSelected : EventArgs
 	{
-		/// <summary>
-		/// Holds the selected session despite the name.
-		/// </summary>
-		public ClientSession Name {get; set;}
+		public ClientSession Session {get; set;}
 		
-		public SessionSelected(ClientSession name)
+		public SessionSelected(ClientSession session)
 		{
-			this.Name = name;
+			this.Session = session;
 		}
 	}
 }

@@ -43,11 +43,11 @@ namespace JALDANIA.Mobile.Droid
                 this.FindViewById<ListView>(Resource.Id.itemChairedListView).Visibility = ViewStates.Gone;
             }
 
-            ListView linkList = this.FindViewById<ListView>(Resource.Id.itemChairedListView);
+            ListView chairedList = this.FindViewById<ListView>(Resource.Id.itemChairedListView);
 
-            linkList.Adapter = new ListSessionAdapter(this, ClientDataContext.Instance.getSessionChairedBy(peopleId));
+            chairedList.Adapter = new ListSessionAdapter(this, ClientDataContext.Instance.getSessionChairedBy(peopleId));
 
-            linkList.ItemClick += (sender, e) =>
+            chairedList.ItemClick += (sender, e) =>
             {
                 // ListView items reach the handler as a Java wrapper around the ClientSession, so
                 // the C# object is pulled out through its "Instance" property instead of a direct
@@ -73,11 +73,11 @@ namespace JALDANIA.Mobile.Droid
                 return;
             }
 
-            ListView linkList2 = this.FindViewById<ListView>(Resource.Id.itemPresentedListView);
+            ListView presentedList = this.FindViewById<ListView>(Resource.Id.itemPresentedListView);
 
-            linkList2.Adapter = new ListSessionAdapter(this, ClientDataContext.Instance.getSessionPresentedBy(peopleId));
+            presentedList.Adapter = new ListSessionAdapter(this, ClientDataContext.Instance.getSessionPresentedBy(peopleId));
 
-            linkList2.ItemClick += (sender, e) =>
+            presentedList.ItemClick += (sender, e) =>
             {
                 PropertyInfo instanceProperty = e.Parent.GetItemAtPosition(e.Position).GetType().GetProperty("Instance");
                 Object elem = instanceProperty.GetValue(e.Parent.GetItemAtPosition(e.Position), null);

@@ -60,12 +60,12 @@ namespace JALDANIA.Mobile.Droid
 
 			if (item.IsReceivedMsg) {
 
-				var _contact = ChatManager.Instance.GetContactInfo (item.ContactId);
+				var contact = ChatManager.Instance.GetContactInfo (item.ContactId);
 
 				// convertView is never reused because received and sent rows use different
 				// layouts.
 				view = _context.LayoutInflater.Inflate (Resource.Layout.Chat_Single_Row_Msg_L, null);
-				view.FindViewById<TextView> (Resource.Id.lblDateTimeL).Text = _contact.FirstName.ToLower ()+ " " + _contact.LastName.ToUpper ();
+				view.FindViewById<TextView> (Resource.Id.lblDateTimeL).Text = contact.FirstName.ToLower ()+ " " + contact.LastName.ToUpper ();
 				view.FindViewById<TextView> (Resource.Id.lblMsg).Text = "- " + item.Body;
 
 

@@ -42,16 +42,15 @@ namespace JALDANIA.Mobile.Droid
             try
             {
 
-                bool boolApp = true;
                 UpdateControler.ManageDatabase();
-                boolApp = UpdateControler.EmptyDatabase();
+                bool emptyDatabase = UpdateControler.EmptyDatabase();
                 ConnectivityManager cm = (ConnectivityManager)GetSystemService(Context.ConnectivityService);
                 // The network counts as usable only when an active network exists and reports both
                 // available and connected; a null ActiveNetworkInfo means no connection.
                 bool isConnected = cm.ActiveNetworkInfo != null && cm.ActiveNetworkInfo.IsAvailable && cm.ActiveNetworkInfo.IsConnected;
                 // EmptyDatabase decides the path: an empty local store needs the full download,
                 // anything else loads locally and syncs in the background.
-                if (boolApp)
+                if (emptyDatabase)
                 {
                     if (isConnected) {
                         // SyncAsync is not awaited, so the Azure sync runs alongside the full
@@ -72,7 +71,7 @@ namespace JALDANIA.Mobile.Droid
                 }
                 else
                {
-                    LoadDatabaseLocalDatabase();
+                    LoadLocalDatabase();
                     // The sync starts only after the local load thread has been launched, so both
                     // run at the same time.
                     AzureMobileServiceUtil.Instance.SyncAsync(this);
@@ -97,7 +96,7 @@ namespace JALDANIA.Mobile.Droid
 
 
 
-        private void LoadDatabaseLocalDatabase()
+        private void LoadLocalDatabase()
         {
             // Loading runs on a background thread so the UI stays responsive; every label change
             // must go through RunOnUiThread because views may only be touched from the UI thread.

@@ -45,7 +45,7 @@ namespace JALDANIA.Mobile.Droid
             ActionBar.TitleFormatted = Android.Text.Html.FromHtml("<strong>SEARCH</strong>");
 
             fragment = FragmentManager.FindFragmentById<ExpandableSearchListFragment>(Resource.Id.searchFragment);
-            fragment.SeachSelected += OnSearchSelected;
+            fragment.SearchSelected += OnSearchSelected;
 
             text = FindViewById<EditText>(Resource.Id.txtSearchInput);
             text.SetOnEditorActionListener(new SearchEditorActionListener(fragment, text));
@@ -78,20 +78,20 @@ namespace JALDANIA.Mobile.Droid
                 {
                     case ListGroupChildType.Abstract:
                         Intent abstIntent = new Intent(this, typeof(AbstractDetailActivity));
-                        abstIntent.PutExtra("AbstractId", ((arg.Object as ExpandListItemAbstractChild).abst as JALDANIA.Mobile.Data.Domain.Abstract).AbstractId);
+                        abstIntent.PutExtra("AbstractId", (arg.Object as ExpandListItemAbstractChild).abst.AbstractId);
                         this.StartActivity(abstIntent);
                         OverridePendingTransition(Resource.Animation.slide_in_left, Resource.Animation.slide_in_left); 
                         break;
                     case ListGroupChildType.Session:
                         Intent sessionIntent = new Intent(this, typeof(SessionDetailActivity));
-                        sessionIntent.PutExtra("SessionId", ((arg.Object as ExpandListItemSessionChild).session as JALDANIA.Mobile.Data.Domain.Session).SessionId);
+                        sessionIntent.PutExtra("SessionId", (arg.Object as ExpandListItemSessionChild).session.SessionId);
                         this.StartActivity(sessionIntent);
                         OverridePendingTransition(Resource.Animation.slide_in_left, Resource.Animation.slide_in_left); 
                         break;
                     case ListGroupChildType.People:
-                        Intent exhibitorIntent = new Intent(this, typeof(LinkPeopleDetailActivity));
-                        exhibitorIntent.PutExtra("PeopleId", ((arg.Object as ExpandListItemPeopleChild).peolple as JALDANIA.Mobile.Data.Domain.People).PeopleId);
-                        this.StartActivity(exhibitorIntent);
+                        Intent peopleIntent = new Intent(this, typeof(LinkPeopleDetailActivity));
+                        peopleIntent.PutExtra("PeopleId", (arg.Object as ExpandListItemPeopleChild).people.PeopleId);
+                        this.StartActivity(peopleIntent);
                         OverridePendingTransition(Resource.Animation.slide_in_left, Resource.Animation.slide_in_left); 
                         break;
                 }

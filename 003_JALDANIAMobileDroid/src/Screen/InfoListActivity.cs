@@ -45,10 +45,10 @@ namespace JALDANIA.Mobile.Droid.Screen
 			{
 				var clientContent = e.Parent.GetItemAtPosition(e.Position).GetType().GetProperty("Instance").GetValue(e.Parent.GetItemAtPosition(e.Position), null) as JALDANIA.Mobile.Core.ClientGeneralInfo;
 
-				var activity2 = new Intent(this, typeof(GeneralInfoDetailActivity));
+				var intent = new Intent(this, typeof(GeneralInfoDetailActivity));
 				// The detail screen looks up the entry by this GeneralInfoId extra.
-				activity2.PutExtra("GeneralInfoId", clientContent.GeneralInfoId);
-				StartActivity(activity2);
+				intent.PutExtra("GeneralInfoId", clientContent.GeneralInfoId);
+				StartActivity(intent);
 			};
 		}
 
