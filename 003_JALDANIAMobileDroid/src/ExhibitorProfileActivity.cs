@@ -55,9 +55,8 @@ namespace JALDANIA.Mobile.Droid
             zoomOnce = (sender, e) =>
             {
                 this.view.ViewTreeObserver.GlobalLayout -= zoomOnce;
-                float tmp1 = exhibitor.CoordX;
                 // A marker at exactly (0,0) means no booth position, so no zoom is done.
-                if (tmp1.Equals(0))
+                if (exhibitor.CoordX.Equals(0))
                 {
                     if (exhibitor.CoordY.Equals(0))
                         return;
