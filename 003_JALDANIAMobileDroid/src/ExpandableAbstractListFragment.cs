@@ -32,7 +32,8 @@ namespace JALDANIA.Mobile.Droid
 
         #region Events
         /// <summary>
-        /// Handlers are kept in abstractSelected, so a subscriber only hears taps made after it subscribes.
+        /// Handlers are kept in abstractSelected, so a subscriber only hears taps made after it
+        /// subscribes.
         /// </summary>
         public event EventHandler AbstractSelected
         {
